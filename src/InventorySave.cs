@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+[System.Serializable]
+public class InventorySave
+{
+  public static InventorySave Instance = new InventorySave();
+
+  [System.Serializable]
+  public struct ItemSlot
+  {
+    public int ID;
+    public ItemType ItemType;
+    public int Count;
+  }
+
+  public List<InventorySave.ItemSlot> List;
+
+  /// <summary>
+  /// Slot ID is the item's sibling index, not its list position; loading treats it as a list index,
+  /// so both orders must match.
+  /// </summary>
+  public void PrepareInventoryToSave()
+  {
+    List<InventorySave.ItemSlot> itemSlotList = new List<InventorySave.ItemSlot>();
+    foreach (Item _item in ManagerUI.GetPanel<PanelInventory>().mItems)
+    {
+      // Empty slots are not stored, so a loaded save only touches slots that held items.
+      if (null != _item.Data)
+      {
+        itemSlotList.Add(new InventorySave.ItemSlot()
+        {
+          ID = _item.transform.GetSiblingIndex(),
+          ItemType = _item.Data.Type,
+          Count = _item.Count
+        });
+      }
+    }
+    this.List = itemSlotList;
+  }
+
+  /// <summary>
+  /// Each ID must be a valid index into the inventory's items, or indexing throws.
+  /// </summary>
+  public void SetLoadedInventory(List<InventorySave.ItemSlot> values)
+  {
+    for (int index = 0; index < values.Count; ++index)
+    {
+      Item _item = ManagerUI.GetPanel<PanelInventory>().mItems[values[index].ID];
+      _item.Set(Content.GetItemData(values[index].ItemType));
+      _item.Count = values[index].Count;
+      _item.RefreshCount();
+    }
+  }
+}
