@@ -41,7 +41,7 @@ public class Item : MonoBehaviour, IPointerUpHandler, IPointerDownHandler, IDrag
     RefreshCount();
   }
 
-  public void Set (ItemData data) {
+  public void Set (ItemData data, int? count = null) {
     // Set can run before Awake on an inactive object, so references are fetched here first.
     if (mIcon == null)
       Awake();

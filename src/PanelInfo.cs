@@ -31,7 +31,7 @@ public class PanelInfo : Panel
   /// <summary>
   /// Null offset falls back to padding of 46 top and 115 bottom; spacing defaults to 0.
   /// </summary>
-  public void Set(string info, UnityEngine.Events.UnityAction ok, UnityEngine.RectTransform under, bool iconDiamond = false, ItemData itemData = null, UnityEngine.RectOffset offset = null, float spacing = 0.0f)
+  public void Set(string info, UnityEngine.Events.UnityAction ok = null, UnityEngine.RectTransform under = null, bool iconDiamond = false, ItemData itemData = null, UnityEngine.RectOffset offset = null, float spacing = 0.0f)
   {
     // Removes an earlier subscription whose method name matches the new callback, so reopening
     // with the same handler does not run it twice.

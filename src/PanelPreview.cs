@@ -421,7 +421,7 @@ public class PanelPreview : Panel
 	{
 		if (mSelectedItem.Type != ItemType.DiamondPlayer && !ManagerUI.GetPanel<PanelInventory>().CanAddItem(mSelectedItem.Type, 1))
 		{
-			ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.InventoryIsFull), null, null, show_item: false);
+			ManagerUI.GetPanel<PanelInfo>().Set(Language.GetString(TranslateState.InventoryIsFull), null, null, iconDiamond: false);
 			ManagerUI.GetPanel<PanelInfo>().Show();
 			return;
 		}

@@ -59,11 +59,11 @@ public class PanelQuestion : Panel
 		HideSilent();
 		if (mUnder != null)
 		{
-			ManagerUI.SetBlackScreen(active: true, mUnder);
+			ManagerUI.SetBlackScreen(state: true, mUnder);
 		}
 		else
 		{
-			ManagerUI.SetBlackScreen(active: false, mRect);
+			ManagerUI.SetBlackScreen(state: false, mRect);
 		}
 	}
 }

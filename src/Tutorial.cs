@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using NodeCanvas.Framework;
 using NodeCanvas.StateMachines;
 using DG.Tweening;
-using UI.Recruit;
 using Analytics = UnityEngine.Analytics;
 
 [Serializable]
