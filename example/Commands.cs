@@ -21,7 +21,19 @@ public static class Commands
     {
         List<string> words = Words(line);
         if (words.Count == 0 || words[0].StartsWith("#")) return true;
+        try
+        {
+            return Run(words, line, output);
+        }
+        catch (ArgumentException e)
+        {
+            output.WriteLine(e.Message);
+            return true;
+        }
+    }
 
+    private static bool Run(List<string> words, string line, TextWriter output)
+    {
         switch (words[0])
         {
             case "click":

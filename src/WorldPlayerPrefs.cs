@@ -20,15 +20,23 @@ public static class WorldPlayerPrefs
         PlayerPrefs.Save();
     }
 
+    /// <summary>
+    /// Opens the world map on the missions, or, back from a fight, as it was left.
+    /// </summary>
     public static void Restore()
     {
         PanelWorldType worldType = Object.FindObjectOfType<PanelWorldType>();
-        if (!ShowSaved || worldType == null) return;
+        if (worldType == null) return;
 
-        ShowSaved = false;
-        Vector3 position = new Vector3(PlayerPrefs.GetFloat("WorldCameraX"), Camera.main.transform.position.y, PlayerPrefs.GetFloat("WorldCameraZ"));
-        CameraController.SetPosition(position);
-        CameraController.SetToPosition(position);
-        worldType.SetCanvasActive(PlayerPrefs.GetInt("WorldTab", 1) == 1);
+        bool missions = true;
+        if (ShowSaved)
+        {
+            ShowSaved = false;
+            Vector3 position = new Vector3(PlayerPrefs.GetFloat("WorldCameraX"), Camera.main.transform.position.y, PlayerPrefs.GetFloat("WorldCameraZ"));
+            CameraController.SetPosition(position);
+            CameraController.SetToPosition(position);
+            missions = PlayerPrefs.GetInt("WorldTab", 1) == 1;
+        }
+        worldType.SetCanvasActive(missions);
     }
 }

@@ -358,15 +358,18 @@ namespace UnityEngine
 
         private static void ReadFields(JsonElement json, object target, int depth)
         {
-            if (json.ValueKind != JsonValueKind.Object)
-            {
-                return;
-            }
+            bool isObject = json.ValueKind == JsonValueKind.Object;
             foreach (FieldInfo f in Serialized.Fields(target.GetType(), true))
             {
-                if (json.TryGetProperty(f.Name, out JsonElement value))
+                object current = f.GetValue(target);
+                if (isObject && json.TryGetProperty(f.Name, out JsonElement value))
                 {
-                    f.SetValue(target, ReadValue(value, f.FieldType, f.GetValue(target), depth));
+                    f.SetValue(target, ReadValue(value, f.FieldType, current, depth));
+                }
+                else if (f.FieldType.IsArray || Serialized.IsList(f.FieldType) ? current is null : Serialized.IsComposite(f.FieldType))
+                {
+                    // As Unity's serializer, a missing list or serializable class is never left null.
+                    f.SetValue(target, ReadValue(default, f.FieldType, current, depth));
                 }
             }
         }
