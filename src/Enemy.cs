@@ -65,14 +65,12 @@ public class Enemy : Character
             Blackboard.SetValue("IsFrozen", false);
         }
         Level = level;
-        // Adds to the current Health instead of setting it, so a reused pooled enemy keeps
-        // growing; level 5 on a fresh 100 gives 140.
-        Health += Level * 8;
 
         mCharacterBar.SetCanvasVisible(true);
         NavMeshAgent.enabled = true;
         mCharacterBar.SetLevel(Level);
-        mCharacterBar.mHealth.maxValue = this.Health;
+        // Each level adds 8 to the prefab's health, so level 5 on 100 gives 140, also on reuse.
+        mCharacterBar.mHealth.maxValue = this.Health + Level * 8;
         mCharacterBar.mHealth.value = mCharacterBar.mHealth.maxValue;
         if (mCharacterBar.mMana != null)
         {

@@ -376,6 +376,11 @@ namespace UnityEngine
             sInput.Down = held && !sInput.Held;
             sInput.Up = !held && sInput.Held;
             sInput.Held = held;
+            if (sInput.Down)
+            {
+                // The pointer came to the press point before the press: no movement in that frame.
+                sInput.Previous = point;
+            }
             sInput.Position = point;
             sInput.UiHits.Clear();
             if (!(over is null))

@@ -135,9 +135,14 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(go => go.mComponents.OfType<T>()).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(go => go.mComponents.OfType<T>()).ToArray();
 
+        /// <summary>
+        /// Without includeInactive, objects switched off themselves are left out with their
+        /// children; the parents above the object asked are not looked at, so a panel that hid
+        /// itself in Awake still finds its children.
+        /// </summary>
         private IEnumerable<GameObject> Tree(bool includeInactive)
         {
-            if (includeInactive || activeInHierarchy)
+            if (includeInactive || activeSelf)
             {
                 yield return this;
                 foreach (GameObject go in mTransform.mChildren.ToArray().SelectMany(child => child.mGameObject.Tree(includeInactive)))

@@ -91,7 +91,8 @@ namespace UnityEngine.AI
                 float distance = way.magnitude;
                 if (distance > mStoppingDistance)
                 {
-                    move = way / distance * Math.Min(mSpeed * dt, distance - mStoppingDistance);
+                    // A braking agent comes to rest a little inside its stopping distance.
+                    move = way / distance * Math.Min(mSpeed * dt, distance - Math.Max(0f, mStoppingDistance - 0.05f));
                     Vector3 flat = new Vector3(move.x, 0f, move.z);
                     if (flat.sqrMagnitude > 1e-10f)
                     {
