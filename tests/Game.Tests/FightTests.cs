@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class FightTests
+{
+    private static void RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.5f)
+        {
+            Engine.Run(0.5f);
+        }
+        Assert.True(done());
+    }
+
+    private static void StartMission(HeroType hero, int mission)
+    {
+        Start.NewGame(save: Start.HeroSave(hero, mission));
+        Start.ToWorld();
+        Start.Click("World/CanvasWorldMissions/Mission" + (mission + 1) + "/Button");
+        Start.Click("CanvasInterface/PanelMissionInfo/Fight");
+        Engine.Run(2);
+    }
+
+    [Fact]
+    public void AOneWaveMissionIsWonWithLootAndExperienceAndOkGoesOnToTheNextMission()
+    {
+        StartMission(HeroType.Falgrim, 0);
+        Enemy goblin = Fight.instance.mEnemies[0];
+        Engine.Click(goblin.gameObject);
+        RunUntil(() => GameObject.Find("CanvasInterface/PanelEndMission/Ok") != null && Start.Panel<PanelEndMission>().GetComponentInChildren<Button>().interactable, 60);
+
+        Assert.False(goblin.IsAlive);
+        Assert.NotNull(GameObject.Find("CanvasInterface/PanelLoot"));
+        Assert.Equal(10, Hero.Get(HeroType.Falgrim).Experience);
+        Start.Click("CanvasInterface/PanelLoot/GetAll");
+        Start.Click("CanvasInterface/PanelEndMission/Ok");
+        Engine.Run(1);
+        Assert.Equal(1, Player.Instance.Mission);
+        Assert.Equal("World", Engine.CurrentScene);
+    }
+
+    [Fact]
+    public void TheHerosDeathShowsTheMissionFailedPanel()
+    {
+        StartMission(HeroType.Falgrim, 0);
+        Fight.SelectedHero.mCharacterBar.mHealth.value = 1;
+        RunUntil(() => GameObject.Find("CanvasInterface/PanelMissionFailed") != null, 30);
+        Start.Click("CanvasInterface/PanelMissionFailed/Ok");
+        Engine.Run(1);
+        Assert.Equal("World", Engine.CurrentScene);
+    }
+
+    [Fact]
+    public void APhysicImmuneEnemyTakesNoDamageFromAPhysicHero()
+    {
+        Start.NewGame(save: Start.HeroSave(HeroType.Borin));
+        Fight.Set(new List<Wave> { new Wave(EnemyType.Skeleton, 1) });
+        SceneManager.LoadScene("FightMapForest");
+        Engine.Run(2);
+        Enemy skeleton = Fight.instance.mEnemies[0];
+        Engine.Click(skeleton.gameObject);
+        Engine.Run(5);
+
+        Assert.Equal(skeleton.mCharacterBar.mHealth.maxValue, skeleton.mCharacterBar.mHealth.value);
+        Assert.Equal("Physical resistance", GameObject.Find("CanvasDamage(Clone)/Damage").GetComponent<Text>().text);
+    }
+}
