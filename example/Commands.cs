@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 /// <summary>
 /// What the player does, one command a line: click PATH, drag FROM TO, key KEYCODE, gui LABEL,
 /// wait SECONDS, show [PATH], scene, quit. PATH is a GameObject.Find path; a path with spaces is
-/// quoted.
+/// quoted; PATH#N is the child N (from 0) of PATH, for lists whose entries share one name.
 /// </summary>
 public static class Commands
 {
@@ -68,7 +68,9 @@ public static class Commands
 
     private static GameObject Find(string path)
     {
-        GameObject obj = GameObject.Find(path);
+        int hash = path.LastIndexOf('#');
+        GameObject obj = GameObject.Find(hash < 0 ? path : path.Substring(0, hash));
+        if (obj != null && hash >= 0) obj = obj.transform.GetChild(int.Parse(path.Substring(hash + 1))).gameObject;
         if (obj == null) throw new ArgumentException("No active object " + path);
         return obj;
     }

@@ -124,7 +124,7 @@ public class PanelPreview : Panel
 			mUseButton.interactable = !item.UsableInFightMode;
 		}
 		mUseButton.transform.Find("Text").GetComponent<Text>().color = (mUseButton.interactable ? ManagerUI.mNormalTextColor : ManagerUI.mDisableTextColor);
-		mButtonsHolder.gameObject.SetActive(mBuy.gameObject.activeInHierarchy || mUseButton.gameObject.activeInHierarchy);
+		mButtonsHolder.gameObject.SetActive(mBuy.gameObject.activeSelf || mUseButton.gameObject.activeSelf);
 		mName.text = Language.GetString(item.Name);
 		// Red marks a price the player cannot afford; prices are only red in buy mode.
 		mPrice.color = ((!buy) ? Color.white : ((Player.Instance.Gold < item.PriceGold) ? Color.red : Color.white));
