@@ -198,6 +198,9 @@ public class Language
         mDictionary.Add(TranslateState.Alchemy,                 "Alchemia");
         mDictionary.Add(TranslateState.HitChance,               "Szansa trafienia");
         mDictionary.Add(TranslateState.CritChance,              "Szansa krytyczna");
+        mDictionary.Add(TranslateState.PhysicProtection,        "Ochrona fizyczna");
+        mDictionary.Add(TranslateState.FireProtection,          "Ochrona przed ogniem");
+        mDictionary.Add(TranslateState.IceProtection,           "Ochrona przed lodem");
         mDictionary.Add(TranslateState.AlchemyUse,              "Użycie: Ten przedmiot wykorzystywany jest do alchemii.");
         mDictionary.Add(TranslateState.FarmingUse,              "Użycie: Zasiej na farmie żeby uzyskać plony.");
         // "(X1)" is the exact token that the GetString overloads replace. It is case- and
@@ -514,6 +517,9 @@ public class Language
         mDictionary.Add(TranslateState.Alchemy,                 "Alchemy");
         mDictionary.Add(TranslateState.HitChance,               "Hit chance");
         mDictionary.Add(TranslateState.CritChance,              "Critical hit chance");
+        mDictionary.Add(TranslateState.PhysicProtection,        "Physical protection");
+        mDictionary.Add(TranslateState.FireProtection,          "Fire protection");
+        mDictionary.Add(TranslateState.IceProtection,           "Ice protection");
         mDictionary.Add(TranslateState.AlchemyUse,              "Usage: This item can be used in alchemy.");
         mDictionary.Add(TranslateState.FarmingUse,              "Usage:  Plant seeds on the farm to get the harvest.");
         mDictionary.Add(TranslateState.Price,                   "Value: (X1)");
@@ -817,6 +823,9 @@ public class Language
         mDictionary.Add(TranslateState.Alchemy,                 "Alchemie");
         mDictionary.Add(TranslateState.HitChance,               "Volltrefferchance");
         mDictionary.Add(TranslateState.CritChance,              "Letzte Chance");
+        mDictionary.Add(TranslateState.PhysicProtection,        "Physischer Schutz");
+        mDictionary.Add(TranslateState.FireProtection,          "Feuerschutz");
+        mDictionary.Add(TranslateState.IceProtection,           "Eisschutz");
         mDictionary.Add(TranslateState.AlchemyUse,              "Anwendung: Dieser Gegenstand wird für die Alchemie ausgenutzt.");
         mDictionary.Add(TranslateState.FarmingUse,              "Anwendung: Sae auf die Farm, um die Ernte einzubringen.");
         mDictionary.Add(TranslateState.Price,                   "Wert: (X1)");
