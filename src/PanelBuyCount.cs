@@ -65,7 +65,7 @@ public class PanelBuyCount : Panel
         // IsEnoughtGold/IsEnoughtDiamond accept zero.
         _buttonOk.interactable = Player.IsEnoughtGold(TotalGoldPrice) && Player.IsEnoughtDiamond(TotalDiamondPrice);
 
-        _buttonOk.GetComponentInChildren<Text>(true).color = !_buttonOk.interactable ? ManagerUI.mDisableTextColor : ManagerUI.mNormalTextColor;
+        _buttonOk.GetComponentInChildren<Text>().color = !_buttonOk.interactable ? ManagerUI.mDisableTextColor : ManagerUI.mNormalTextColor;
     }
 
     private void OnButtonOk()

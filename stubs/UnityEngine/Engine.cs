@@ -373,11 +373,6 @@ namespace UnityEngine
 
         private static void SetMouse(Vector3 point, bool held, GameObject over)
         {
-            // A press comes where the pointer already is: no movement in its first frame.
-            if (held && !sInput.Held)
-            {
-                sInput.Previous = point;
-            }
             sInput.Down = held && !sInput.Held;
             sInput.Up = !held && sInput.Held;
             sInput.Held = held;
