@@ -376,6 +376,8 @@ namespace UnityEngine
             sInput.Down = held && !sInput.Held;
             sInput.Up = !held && sInput.Held;
             sInput.Held = held;
+            // The pointer is over the point before it presses there: a press itself moves nothing.
+            sInput.Previous = sInput.Down ? point : sInput.Previous;
             sInput.Position = point;
             sInput.UiHits.Clear();
             if (!(over is null))
