@@ -40,7 +40,7 @@ public class PanelRecipePreview : Panel
         mUse = transform.Find("Use").GetComponent<Text>();
         // Replaces the four-slot array, so the slot count is whatever Item children exist;
         // SetPreviewItems treats the last one as the result.
-        _items = transform.Find("Items").GetComponentsInChildren<Item>();
+        _items = transform.Find("Items").GetComponentsInChildren<Item>(true);
     }
 
     /// <summary>
