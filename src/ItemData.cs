@@ -78,6 +78,7 @@ public class ItemData
         ReqAlchemy = clone.ReqAlchemy;
         ReqCrafting = clone.ReqCrafting;
         Type = clone.Type;
+        HeroUseClassType = clone.HeroUseClassType;
         Name = clone.Name;
         TypeName = clone.TypeName;
         Use = clone.Use;

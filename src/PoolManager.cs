@@ -27,13 +27,11 @@ public static class PoolManager
 
         if (obj == null)
         {
-            obj = Object.Instantiate(prefab, parent, false);
+            // Made at the root, where it wakes even when its parent is hidden, then put under it.
+            obj = Object.Instantiate(prefab);
             _keys[obj] = key;
         }
-        else
-        {
-            obj.transform.SetParent(parent, false);
-        }
+        obj.transform.SetParent(parent, false);
 
         obj.transform.localScale = scale;
         obj.transform.rotation = Quaternion.Euler(rotation.x, rotation.y, rotation.z);
