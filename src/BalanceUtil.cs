@@ -74,7 +74,7 @@ public class BalanceUtil : MonoBehaviour
                 }
 
                 // Mission 1 totals are the reference the later missions are scaled against.
-                if (mission.ID == 1)
+                if (mission.ID == 0)
                 {
                     missionOnFirstLvlDmg = enemiesMissionDps;
                     missionOnFirstLvlHealth = enemiesMissionHealth;

@@ -41,17 +41,18 @@ public class ToolsTests
         Assert.Contains("Warning: BOSS LEVEL: 9", Engine.Log);
         // Per enemy: health = Health + 8 x level, dps = (Damage + 1.5 x level) / WaitTime; Goblin 40, 4,
         // 2 s; GoblinArcher 30, 0, 3 s; Spider 35, 5, 1.5 s; Orc 80, 8, 2.5 s. Damage needed =
-        // 28 x health / health of ID 1 (134), health needed = 216 x dps / dps of ID 1 (6).
-        // ID 0: Goblin L1: 48, 5.5/2 = 2.75; scaled before ID 1 is reached, by 0: 28 x 48 / 0.
-        AssertLine(lines[0], 1, 48, 2.75, double.PositiveInfinity, double.PositiveInfinity);
-        // ID 1: 2 Goblin L1 + GoblinArcher L1: 48+48+38 = 134, 2.75+2.75+1.5/3 = 6.
-        AssertLine(lines[1], 2, 134, 6, 28, 216);
+        // 28 x health / health of mission 1 (48), health needed = 216 x dps / dps of mission 1 (2.75).
+        // ID 0: Goblin L1: 48, 5.5/2 = 2.75, the reference itself.
+        AssertLine(lines[0], 1, 48, 2.75, 28, 216);
+        // ID 1: 2 Goblin L1 + GoblinArcher L1: 48+48+38 = 134, 2.75+2.75+1.5/3 = 6;
+        // 28x134/48 = 78.16667, 216x6/2.75 = 471.27273.
+        AssertLine(lines[1], 2, 134, 6, 78.16667, 471.27273);
         // ID 2: Goblin L1, Goblin L2, 2 Spider L2: 48+56+51+51 = 206, 2.75+7/2+2x8/1.5 = 16.91667;
-        // 28x206/134 = 43.04478, 216x16.91667/6 = 609.
-        AssertLine(lines[2], 3, 206, 16.91667, 43.04478, 609);
+        // 28x206/48 = 120.16667, 216x16.91667/2.75 = 1328.72727.
+        AssertLine(lines[2], 3, 206, 16.91667, 120.16667, 1328.72727);
         // ID 3: Goblin L2, GoblinArcher L2, Spider L2, Goblin L3, Orc L3: 56+46+51+64+104 = 321,
-        // 3.5+3/3+5.33333+8.5/2+12.5/2.5 = 19.08333; 28x321/134 = 67.07463, 216x19.08333/6 = 687.
-        AssertLine(lines[3], 4, 321, 19.08333, 67.07463, 687);
+        // 3.5+3/3+5.33333+8.5/2+12.5/2.5 = 19.08333; 28x321/48 = 187.25, 216x19.08333/2.75 = 1498.90909.
+        AssertLine(lines[3], 4, 321, 19.08333, 187.25, 1498.90909);
     }
 
     [Fact]
