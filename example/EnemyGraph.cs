@@ -15,8 +15,13 @@ public class EnemyGraph : Graph
     public override void OnGraphUpdate(Component agent, Blackboard blackboard)
     {
         Enemy enemy = agent.GetComponent<Enemy>();
-        if (!enemy.IsAlive || blackboard.GetValue<bool>("IsFrozen") || Fight.instance == null)
+        if (!enemy.IsAlive || Fight.instance == null)
         {
+            return;
+        }
+        if (blackboard.GetValue<bool>("IsFrozen"))
+        {
+            enemy.NavMeshAgent.ResetPath();
             return;
         }
 

@@ -47,19 +47,20 @@ public abstract class SkillBase : ISkill
     }
 
     /// <summary>
-    /// Walks, or rushes with a higher speed, until the target is within reach of a blow.
+    /// Walks, or rushes with a higher speed, until the target is within reach of a blow. A rush
+    /// adds its extra speed to the walk, so a skill stopped on the way leaves the agent's speed
+    /// as it was.
     /// </summary>
     protected static IEnumerator Approach(Character owner, Character target, float speedMultiplier)
     {
-        float speed = owner.NavMeshAgent.speed;
-        owner.NavMeshAgent.speed = speed * speedMultiplier;
         owner.NavMeshAgent.stoppingDistance = 1;
         while (target.IsAlive && Vector3.Distance(owner.transform.position, target.transform.position) > 1.5f)
         {
             owner.MoveTo(target.transform.position);
+            owner.transform.position = Vector3.MoveTowards(owner.transform.position, target.transform.position,
+                owner.NavMeshAgent.speed * (speedMultiplier - 1) * Time.deltaTime);
             yield return null;
         }
-        owner.NavMeshAgent.speed = speed;
     }
 
     /// <summary>

@@ -68,7 +68,7 @@ public class MageFrostBolt : SkillBase
 
 /// <summary>
 /// A frost wave: the enemies in range take its bonus in percent of the magic damage and stay
-/// frozen for three seconds.
+/// frozen for three seconds, while the mage is free to act.
 /// </summary>
 public class MageFrezee : SkillBase
 {
@@ -83,6 +83,12 @@ public class MageFrezee : SkillBase
             enemy.Blackboard.SetValue("IsFrozen", true);
             enemy.SetDamage(HeroOf(owner).MagicPower * Bonus / 100, owner);
         }
+        owner.StartCoroutine(Melt(frozen));
+        yield break;
+    }
+
+    private static IEnumerator Melt(Enemy[] frozen)
+    {
         yield return new WaitForSeconds(3f);
         foreach (Enemy enemy in frozen)
         {

@@ -45,9 +45,9 @@ public class SkillItem : MonoBehaviour
         if (mSkill.data.IsNeedTarget)
         {
 
-            // With no target, the first press only picks the nearest enemy; a second press uses
-            // the skill.
-            if (Fight.SelectedHero.Target == null)
+            // With no living target, the first press only picks the nearest enemy; a second press
+            // uses the skill.
+            if (Fight.SelectedHero.Target == null || !Fight.SelectedHero.Target.IsAlive)
             {
                 if (Fight.SelectedHero.GetNearestTarget() != null)
                 {
