@@ -60,7 +60,7 @@ public class PanelIAP : Panel
         }
 
         // This offer shows as bought once the skill levels reach 100.
-        if(Player.Instance.Alchemy >= 100 && Player.Instance.Crafting >= 100 && Player.Instance.Crafting >= 100)
+        if(Player.Instance.Alchemy >= 100 && Player.Instance.Crafting >= 100 && Player.Instance.Farming >= 100)
         {
             LockIAPWhenIsBought(IAPType.IAP3);
         }
