@@ -56,6 +56,7 @@ public class PanelSelectLanguage : Panel
     {
         Language.Set(type);
         SetSelectedButtonType(type);
+        GameEventManager.Dispatch(GameEventManager.Event.RequestSaveData);
     }
 
     private void SetSelectedButtonType(Language.Type type)
