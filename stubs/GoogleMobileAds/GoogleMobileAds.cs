@@ -21,12 +21,6 @@ namespace GoogleMobileAds.Api
         {
             private readonly List<string> mTestDevices = new List<string>();
 
-            public Builder AddTestDevice(string deviceId)
-            {
-                mTestDevices.Add(deviceId);
-                return this;
-            }
-
             public AdRequest Build()
             {
                 AdRequest request = new AdRequest();

@@ -96,9 +96,6 @@ namespace NodeCanvas.StateMachines
         private bool mRunning;
         private bool mPaused;
 
-        public bool isRunning => mRunning;
-        public bool isPaused => mPaused;
-
         public void StartBehaviour()
         {
             if (mRunning && !mPaused)

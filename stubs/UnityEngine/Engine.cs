@@ -43,7 +43,6 @@ namespace UnityEngine
         internal static InputState sInput = new InputState();
         internal static int sFrame;
         internal static double sTime;
-        internal static double sUnscaledTime;
         internal static float sDeltaTime = FrameTime;
         internal static bool sInGui;
 
@@ -78,7 +77,6 @@ namespace UnityEngine
             sFrame++;
             sDeltaTime = FrameTime * Time.timeScale;
             sTime += sDeltaTime;
-            sUnscaledTime += FrameTime;
 
             sPhase = Phase.Input;
             Action[] queued = sNextFrame.ToArray();
@@ -219,7 +217,7 @@ namespace UnityEngine
             sScene = string.Empty;
             sDefer = sPrefabDepth = sFrame = 0;
             sPhase = Phase.Idle;
-            sTime = sUnscaledTime = 0;
+            sTime = 0;
             sDeltaTime = FrameTime;
             sInput = new InputState();
             Time.timeScale = 1f;

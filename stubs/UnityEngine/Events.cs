@@ -94,7 +94,6 @@ namespace UnityEngine.Events
         private List<UnityAction> mListeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => mListeners.Add(call);
-        public void RemoveListener(UnityAction call) => mListeners.Remove(call);
 
         /// <summary>Removes the listeners added from code only, as Unity does.</summary>
         public void RemoveAllListeners() => mListeners.Clear();
@@ -115,10 +114,6 @@ namespace UnityEngine.Events
         [NonSerialized]
         private List<UnityAction<T0>> mListeners = new List<UnityAction<T0>>();
 
-        public void AddListener(UnityAction<T0> call) => mListeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => mListeners.Remove(call);
-        public void RemoveAllListeners() => mListeners.Clear();
-
         public void Invoke(T0 arg0)
         {
             InvokePersistent(arg0);
@@ -134,10 +129,6 @@ namespace UnityEngine.Events
     {
         [NonSerialized]
         private List<UnityAction<T0, T1>> mListeners = new List<UnityAction<T0, T1>>();
-
-        public void AddListener(UnityAction<T0, T1> call) => mListeners.Add(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => mListeners.Remove(call);
-        public void RemoveAllListeners() => mListeners.Clear();
 
         public void Invoke(T0 arg0, T1 arg1)
         {
@@ -224,8 +215,6 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        /// <summary>True while the pointer is over a UI object.</summary>
-        public bool IsPointerOverGameObject() => Engine.sInput.UiHits.Exists(go => go && go.activeInHierarchy);
         private void OnEnable() => current = this;
 
         private void OnDisable()

@@ -16,10 +16,6 @@ namespace UnityEngine
         internal bool mAsset;
         internal bool mDontDestroy;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, Type.EmptyTypes)
         {
         }
@@ -152,19 +148,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = mTransform; !(t is null); t = t.mParent)
-            {
-                T found = t.mGameObject.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default(T);
-        }
-
         /// <summary>
         /// An active scene object by name, or by path "a/b/c" starting at any object named "a" (at a
         /// root only when the path starts with "/").
@@ -214,8 +197,6 @@ namespace UnityEngine
         internal virtual bool MessagesEnabled => true;
 
         public T GetComponent<T>() => mGameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => mGameObject.GetComponent(type);
-        public T[] GetComponents<T>() => mGameObject.GetComponents<T>();
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
@@ -226,8 +207,6 @@ namespace UnityEngine
         {
             return mGameObject.GetComponentsInChildren<T>(includeInactive);
         }
-
-        public T GetComponentInParent<T>() => mGameObject.GetComponentInParent<T>();
     }
 
     public class Behaviour : Component
@@ -264,8 +243,5 @@ namespace UnityEngine
         {
             Engine.StopCoroutines(this, c => ReferenceEquals(c.mRoutine, routine));
         }
-
-        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => ReferenceEquals(c, routine));
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
     }
 }

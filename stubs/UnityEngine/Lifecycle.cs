@@ -335,17 +335,4 @@ namespace UnityEngine
         {
         }
     }
-
-    public sealed class WaitWhile : IEnumerator
-    {
-        private readonly Func<bool> mPredicate;
-
-        public WaitWhile(Func<bool> predicate) => mPredicate = predicate;
-        public object Current => null;
-        public bool MoveNext() => mPredicate();
-
-        public void Reset()
-        {
-        }
-    }
 }

@@ -14,10 +14,6 @@ namespace UnityEngine
         /// <summary>The frame's time (1/60 s) times timeScale, fixed at the frame's start.</summary>
         public static float deltaTime => Engine.sDeltaTime;
         public static float smoothDeltaTime => Engine.sDeltaTime;
-        public static float unscaledDeltaTime => Engine.FrameTime;
-        public static float time => (float)Engine.sTime;
-        public static float unscaledTime => (float)Engine.sUnscaledTime;
-        public static int frameCount => Engine.sFrame;
 
         public static float timeScale
         {
@@ -32,7 +28,6 @@ namespace UnityEngine
         public static void Log(object message) => Engine.Write(Text(message));
         public static void LogWarning(object message) => Engine.Write("Warning: " + Text(message));
         public static void LogError(object message) => Engine.Write("Error: " + Text(message));
-        public static void LogFormat(string format, params object[] args) => Engine.Write(string.Format(format, args));
 
         public static void LogException(Exception exception)
         {
@@ -70,16 +65,12 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
-        Return = 13,
-        Escape = 27,
-        Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+        Z = 122
     }
 
     public enum TouchPhase
     {
-        Began, Moved, Stationary, Ended, Canceled
+        Began, Moved, Stationary, Ended
     }
 
     public struct Touch
@@ -162,23 +153,8 @@ namespace UnityEngine
         internal static void ClearCache() => sValues = null;
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetFloat(string key, float value) => Set(key, value);
-        public static void SetString(string key, string value) => Set(key, value ?? string.Empty);
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
 
         private static void Set(string key, object value)
         {

@@ -18,10 +18,8 @@ namespace UnityEngine
     {
         internal static readonly List<Camera> sCameras = new List<Camera>();
 
-        [SerializeField] private bool mOrthographic;
         [SerializeField] private float mOrthographicSize = 10f;
 
-        public bool orthographic { get => mOrthographic; set => mOrthographic = value; }
         public float orthographicSize { get => mOrthographicSize; set => mOrthographicSize = value; }
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera" or named "Main Camera".</summary>
@@ -79,7 +77,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
     }
 
     public class Collider : Component
@@ -157,20 +154,13 @@ namespace UnityEngine
     {
         [SerializeField] private float mAlpha = 1f;
         [SerializeField] private bool mInteractable = true;
-        [SerializeField] private bool mBlocksRaycasts = true;
 
         public float alpha { get => mAlpha; set => mAlpha = Mathf.Clamp01(value); }
         public bool interactable { get => mInteractable; set => mInteractable = value; }
-        public bool blocksRaycasts { get => mBlocksRaycasts; set => mBlocksRaycasts = value; }
     }
 
     public class Renderer : Component
     {
-        [SerializeField] private bool mEnabled = true;
-        [SerializeField] private Material mMaterial;
-
-        public bool enabled { get => mEnabled; set => mEnabled = value; }
-        public Material material { get => mMaterial; set => mMaterial = value; }
     }
 
     public class Sprite : Object
@@ -183,17 +173,13 @@ namespace UnityEngine
 
     public enum TextureFormat
     {
-        ARGB32 = 5, RGBA32 = 4
+        ARGB32 = 5
     }
 
     /// <summary>Pixels kept as RGBA bytes; nothing is drawn, so the screen reads as opaque black.</summary>
     public sealed class Texture2D : Texture
     {
         private readonly byte[] mPixels;
-
-        private Texture2D() : this(1, 1, TextureFormat.ARGB32, false)
-        {
-        }
 
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
@@ -328,31 +314,26 @@ namespace UnityEngine
     public sealed class AudioSource : Behaviour
     {
         [SerializeField] private AudioClip mClip;
-        [SerializeField] private float mVolume = 1f;
         [SerializeField] private bool mMute;
         [SerializeField] private bool mLoop;
-        private bool mPlaying;
 
         public readonly List<string> Played = new List<string>();
 
         public AudioClip clip { get => mClip; set => mClip = value; }
-        public float volume { get => mVolume; set => mVolume = Mathf.Clamp01(value); }
         public bool mute { get => mMute; set => mMute = value; }
         public bool loop { get => mLoop; set => mLoop = value; }
-
-        /// <summary>Clips have no length here: a played clip plays until stopped.</summary>
-        public bool isPlaying => mPlaying && isActiveAndEnabled;
 
         public void Play()
         {
             if (mClip)
             {
                 Played.Add(mClip.name);
-                mPlaying = true;
             }
         }
 
-        public void Stop() => mPlaying = false;
+        public void Stop()
+        {
+        }
 
         public void PlayOneShot(AudioClip clip)
         {
@@ -380,9 +361,6 @@ namespace UnityEngine
         private string mState = string.Empty;
         private float mTime;
 
-        /// <summary>The state last played or triggered (for the example's show).</summary>
-        public string StateName => mState;
-
         private void Update() => mTime += Time.deltaTime;
 
         public void Rebind()
@@ -403,27 +381,11 @@ namespace UnityEngine
         public void CrossFade(string stateName, float normalizedTransitionDuration) => Play(stateName, -1, 0f);
         public void SetTrigger(string name) => Play(name, -1, 0f);
 
-        /// <summary>A trigger takes effect at once here, so none is left pending to reset.</summary>
-        public void ResetTrigger(string name)
-        {
-        }
-
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { mName = mState, normalizedTime = mTime };
     }
 
-    /// <summary>The legacy animation component: a played animation plays until stopped.</summary>
+    /// <summary>The legacy animation component.</summary>
     public sealed class Animation : Behaviour
     {
-        private string mPlaying;
-
-        public bool isPlaying => mPlaying != null && isActiveAndEnabled;
-
-        public bool Play(string animation)
-        {
-            mPlaying = animation;
-            return true;
-        }
-
-        public void Stop() => mPlaying = null;
     }
 }

@@ -41,17 +41,11 @@ namespace UnityEngine.AI
         [SerializeField] private float mStoppingDistance;
         private Vector3 mDestination;
         private bool mHasPath;
-        private bool mIsStopped;
         private Vector3 mVelocity;
         private Vector3? mPush;
 
         public float speed { get => mSpeed; set => mSpeed = value; }
-        public float angularSpeed { get => mAngularSpeed; set => mAngularSpeed = value; }
         public float stoppingDistance { get => mStoppingDistance; set => mStoppingDistance = value; }
-        public bool isStopped { get => mIsStopped; set => mIsStopped = value; }
-        public bool hasPath => mHasPath;
-        public float remainingDistance => mHasPath ? Vector3.Distance(transform.position, mDestination) : 0f;
-        public Vector3 destination { get => mDestination; set => SetDestination(value); }
         public Vector3 velocity { get => mVelocity; set => mPush = value; }
 
         public bool SetDestination(Vector3 target)
@@ -85,7 +79,7 @@ namespace UnityEngine.AI
                 move = mPush.Value * dt;
                 mPush = null;
             }
-            else if (mHasPath && !mIsStopped)
+            else if (mHasPath)
             {
                 Vector3 way = mDestination - transform.position;
                 float distance = way.magnitude;
@@ -120,14 +114,7 @@ namespace UnityEngine.Analytics
 {
     public enum AnalyticsResult
     {
-        Ok,
-        NotInitialized,
-        AnalyticsDisabled,
-        TooManyItems,
-        SizeLimitReached,
-        TooManyRequests,
-        InvalidData,
-        UnsupportedPlatform
+        Ok
     }
 
     /// <summary>Events are logged as "Analytics: name".</summary>
@@ -153,7 +140,6 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
-        bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 }
@@ -246,14 +232,7 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable,
-        ExistingPurchasePending,
-        ProductUnavailable,
-        SignatureInvalid,
-        UserCancelled,
-        PaymentDeclined,
-        DuplicateTransaction,
-        Unknown
+        PaymentDeclined
     }
 
     /// <summary>On Start it makes its object's Button ask the store for productId.</summary>

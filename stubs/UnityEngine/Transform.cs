@@ -15,19 +15,6 @@ namespace UnityEngine
 
         public Transform parent { get => mParent; set => SetParent(value, true); }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (!(t.mParent is null))
-                {
-                    t = t.mParent;
-                }
-                return t;
-            }
-        }
-
         public int childCount => mChildren.Count;
         public Transform GetChild(int index) => mChildren[index];
 
@@ -116,7 +103,6 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         public Vector3 localPosition { get => mLocalPosition; set => mLocalPosition = value; }
 
@@ -134,14 +120,6 @@ namespace UnityEngine
             set => mLocalRotation = (mParent is null ? value : Quaternion.Inverse(mParent.rotation) * value).Normalized();
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-
-        public Vector3 localEulerAngles
-        {
-            get => mLocalRotation.eulerAngles;
-            set => mLocalRotation = Quaternion.Euler(value);
-        }
-
         public Vector3 localScale { get => mLocalScale; set => mLocalScale = value; }
 
         public Vector3 lossyScale => mParent is null ? mLocalScale : Vector3.Scale(mParent.lossyScale, mLocalScale);
@@ -151,15 +129,6 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {
             localRotation = mLocalRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 direction = worldPosition - position;
-            if (direction.sqrMagnitude > 1e-10f)
-            {
-                rotation = Quaternion.LookRotation(direction);
-            }
         }
     }
 

@@ -54,7 +54,6 @@ namespace UnityEngine.UI
         [SerializeField] private Graphic mTargetGraphic;
 
         public bool interactable { get => mInteractable; set => mInteractable = value; }
-        public Graphic targetGraphic { get => mTargetGraphic; set => mTargetGraphic = value; }
 
         /// <summary>The target graphic as an Image, else the object's own Image (what the editor assigns).</summary>
         public Image image
@@ -176,7 +175,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] private float mMinValue;
         [SerializeField] private float mMaxValue = 1f;
-        [SerializeField] private bool mWholeNumbers;
         [SerializeField] private float mValue;
 
         public float minValue
@@ -199,24 +197,14 @@ namespace UnityEngine.UI
             }
         }
 
-        public bool wholeNumbers
-        {
-            get => mWholeNumbers;
-            set
-            {
-                mWholeNumbers = value;
-                this.value = mValue;
-            }
-        }
-
-        /// <summary>Clamped to minValue..maxValue (rounded with wholeNumbers).</summary>
+        /// <summary>Clamped to minValue..maxValue.</summary>
         public float value
         {
             get => mValue;
             set
             {
                 float v = Mathf.Clamp(value, Math.Min(mMinValue, mMaxValue), Math.Max(mMinValue, mMaxValue));
-                mValue = mWholeNumbers ? Mathf.Round(v) : v;
+                mValue = v;
             }
         }
 
@@ -230,9 +218,6 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : MonoBehaviour
     {
-        [SerializeField] private RectTransform mContent;
-
-        public RectTransform content { get => mContent; set => mContent = value; }
     }
 
     [RequireComponent(typeof(RectTransform))]
