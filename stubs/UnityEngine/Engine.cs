@@ -158,7 +158,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// UI: press on from, three frames of OnDrag toward to, release over to. World: the mouse held
+        /// UI: press on from (or the full-screen image over it), three frames of OnDrag toward to,
+        /// release over to. World: the mouse held
         /// and moved from one object's screen point to the other's.
         /// </summary>
         public static void Drag(GameObject from, GameObject to)
@@ -387,14 +388,46 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The screen point of a UI object: the screen centre plus its offset from its root canvas.</summary>
-        private static Vector3 UiPoint(GameObject go)
+        /// <summary>The outermost canvas above go, or null.</summary>
+        private static Transform RootCanvas(GameObject go)
         {
             Transform canvas = null;
             for (Transform t = go.transform; !(t is null); t = t.mParent)
             {
                 canvas = t.mGameObject.GetComponent<Canvas>() is null ? canvas : t;
             }
+            return canvas;
+        }
+
+        /// <summary>
+        /// The active full-screen images (stretched over their canvas, raycast targets) in drawing
+        /// order: each takes the taps on what its screen-space canvas draws before it, on the
+        /// world-space canvases (those under a 3D object) and on the 3D world.
+        /// </summary>
+        internal static List<GameObject> Screens()
+        {
+            return SceneObjects(false).FindAll(go => go.transform is RectTransform r && r.anchorMin.Equals(Vector2.zero) && r.anchorMax.Equals(new Vector2(1f, 1f))
+                && go.GetComponent<Graphic>() is Graphic g && g.isActiveAndEnabled && g.raycastTarget);
+        }
+
+        /// <summary>The topmost full-screen image over a UI object, named in a warning, or null.</summary>
+        private static GameObject Cover(GameObject go, string action)
+        {
+            List<GameObject> drawn = SceneObjects(false);
+            Transform canvas = RootCanvas(go);
+            bool world = canvas is null || !(canvas.mParent is null);
+            GameObject cover = Screens().FindLast(s => world || drawn.IndexOf(s) > drawn.IndexOf(go));
+            if (!(cover is null))
+            {
+                Debug.LogWarning(action + ": " + go.name + " is covered by " + cover.name);
+            }
+            return cover;
+        }
+
+        /// <summary>The screen point of a UI object: the screen centre plus its offset from its root canvas.</summary>
+        private static Vector3 UiPoint(GameObject go)
+        {
+            Transform canvas = RootCanvas(go);
             Vector3 offset = go.transform.position - (canvas is null ? Vector3.zero : canvas.position);
             return new Vector3(Screen.width / 2f + offset.x, Screen.height / 2f + offset.y, 0f);
         }
@@ -437,10 +470,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Frame 1: press (pointer down, selection); frame 2: release (pointer up, then the click:
-        /// Button.onClick, a Toggle flip, IPointerClickHandler).
+        /// Button.onClick, a Toggle flip, IPointerClickHandler). A full-screen image over go takes it.
         /// </summary>
         private static void ClickUI(GameObject go)
         {
+            go = Cover(go, "Click") ?? go;
             Vector3 point = UiPoint(go);
             IPointerUpHandler up = Handler<IPointerUpHandler>(go);
             SetMouse(point, true, go);
@@ -482,6 +516,7 @@ namespace UnityEngine
 
         private static void DragUI(GameObject from, GameObject to)
         {
+            from = Cover(from, "Drag") ?? from;
             Vector3 a = UiPoint(from);
             Vector3 b = UiPoint(to);
             IPointerUpHandler up = Handler<IPointerUpHandler>(from);

@@ -192,7 +192,7 @@ namespace UnityEngine.EventSystems
 
     /// <summary>
     /// The last enabled EventSystem is current; its raycast gives the UI objects under the pointer,
-    /// as the driver's click or drag set them.
+    /// as the driver's click or drag set them, and the active full-screen images, which cover every point.
     /// </summary>
     public class EventSystem : MonoBehaviour
     {
@@ -209,6 +209,13 @@ namespace UnityEngine.EventSystems
             foreach (GameObject go in Engine.sInput.UiHits)
             {
                 if (go && go.activeInHierarchy)
+                {
+                    raycastResults.Add(new RaycastResult { gameObject = go });
+                }
+            }
+            foreach (GameObject go in Engine.Screens())
+            {
+                if (!Engine.sInput.UiHits.Contains(go))
                 {
                     raycastResults.Add(new RaycastResult { gameObject = go });
                 }

@@ -57,6 +57,8 @@ public class AlchemyTests
         Engine.Run(1.5f);
         Assert.InRange(int.Parse(Start.Find(Alchemy + "SliderTime/Percent").GetComponent<Text>().text.TrimEnd('%')), 40, 60);
         Assert.NotNull(GameObject.Find("CanvasInterface/BlockScreen"));
+        // The block screen takes the tap: the cook goes on.
+        Start.Click(Alchemy + "ButtonClose");
         Engine.Run(2);
         Assert.Null(GameObject.Find("CanvasInterface/BlockScreen"));
         Assert.All(Start.Panel<PanelAlchemy>().mItems, x => Assert.Null(x.Data));

@@ -35,4 +35,14 @@ public class CityTests
             Assert.Null(GameObject.Find("CanvasInterface/" + pair[1]));
         }
     }
+
+    [Fact]
+    public void AFullScreenScreenTakesTheTapsOnWhatLiesUnderIt()
+    {
+        // A first start: the consent panel's black screen covers PanelMain.
+        Start.NewGame(tutorialDone: false);
+        Start.Click("CanvasInterface/PanelMain/Inventory");
+        Assert.Null(GameObject.Find("CanvasInterface/PanelInventory"));
+        Assert.Contains("Warning: Click: Inventory is covered by BlackScreen", Engine.Log);
+    }
 }

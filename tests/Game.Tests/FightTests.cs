@@ -49,6 +49,9 @@ public class FightTests
         StartMission(HeroType.Falgrim, 0);
         Fight.SelectedHero.mCharacterBar.mHealth.value = 1;
         RunUntil(() => GameObject.Find("CanvasInterface/PanelMissionFailed") != null, 30);
+        // The black screen under the panel takes a tap on an enemy: the dead hero doesn't attack.
+        Engine.Click(Fight.instance.mEnemies[0].gameObject);
+        Assert.Null(Fight.SelectedHero.Target);
         Start.Click("CanvasInterface/PanelMissionFailed/Ok");
         Engine.Run(1);
         Assert.Equal("World", Engine.CurrentScene);
