@@ -87,7 +87,7 @@ public class PanelBuyCount : Panel
         }
         else
         {
-            // Added one at a time, matching the per-unit space check in CanAddItem.
+            // Added one at a time; CanAddItem has checked that all of them fit.
             for (var i = 0; i < _countSelector.Count; i++)
             {
                 ManagerUI.GetPanel<PanelInventory>().AddItem(_itemData.Type, 1);

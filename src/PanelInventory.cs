@@ -119,30 +119,21 @@ public class PanelInventory : Panel
   }
 
   /// <summary>
-  /// Returns after checking the first unit only, so true means room for one unit, not for all count
-  /// units.
+  /// True when all count units fit: room below 20 in that type's stacks when it is stackable, and
+  /// empty slots.
   /// </summary>
   public bool CanAddItem(ItemType item, int count = 1)
   {
-    for (int index = 0; index < count; ++index)
+    bool stackable = Content.GetItemData(item).Stackable;
+    int room = 0;
+    foreach (Item i in this.mItems)
     {
-      Item _item = this.mItems.Find((Predicate<Item>) (i =>
-      {
-        if (i.Data != null && i.Data.Type == item)
-          return i.Count < 20;
-        return false;
-      }));
-      if ((UnityEngine.Object) _item != (UnityEngine.Object) null && _item.Data.Stackable)
-      {
-        return true;
-      }
-      for (int i = 0; i < this.mItems.Count; ++i)
-      {
-        if (this.mItems[i].Data == null)
-          return true;
-      }
+      if (i.Data == null)
+        room += stackable ? 20 : 1;
+      else if (stackable && i.Data.Type == item)
+        room += 20 - i.Count;
     }
-    return false;
+    return room >= count;
   }
 
   /// <summary>

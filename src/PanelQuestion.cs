@@ -29,7 +29,7 @@ public class PanelQuestion : Panel
 
 	/// <summary>
 	/// Listeners are cleared before adding, so a reused dialog never fires old callbacks. A null no
-	/// leaves the No button with no action.
+	/// makes the No button just close the dialog.
 	/// </summary>
 	public void Set(string question, EventYes yes, EventNo no, RectTransform under)
 	{
@@ -46,6 +46,10 @@ public class PanelQuestion : Panel
 			{
 				no();
 			});
+		}
+		else
+		{
+			mNo.onClick.AddListener(Hide);
 		}
 		mUnder = under;
 	}

@@ -92,6 +92,25 @@ public class MerchantTests
     }
 
     [Fact]
+    public void AStackThatDoesNotFitIsRefusedAndCostsNothing()
+    {
+        Start.NewGame();
+        Start.Panel<PanelInventory>().AddItem(ItemType.RingOfStrength, 19);
+        Start.Panel<PanelInventory>().AddItem(ItemType.Pumpkin, 19);
+        Trade("Character3");
+        ClickOffer(0);
+        Start.Click(Ui + "PanelPreview/ButtonsHolder/Buy");
+        for (int i = 0; i < 4; i++)
+        {
+            Start.Click(Ui + "PanelBuyCount/CountSelector/Plus");
+        }
+        Start.Click(Ui + "PanelBuyCount/Ok");
+        Assert.Equal("Inventory is full.", Text("PanelInfo/Info"));
+        Assert.Equal("100", Text("PanelTop/Gold/Count"));
+        Assert.Equal(19, Start.Panel<PanelInventory>().mItems[19].Count);
+    }
+
+    [Fact]
     public void ARecipeBookShowsItsIngredientsAndResult()
     {
         Start.NewGame();

@@ -44,6 +44,11 @@ public class WorldTests
         Start.Click("CanvasInterface/PanelWorldType/MapType/Hunting");
         Start.Click("World/CanvasHunting/BlackGoblin");
         Start.Click("CanvasInterface/PanelLicenceBuy/Buy");
+        // No closes the question, though the licence panel hands in no handler for it.
+        Start.Click("CanvasInterface/PanelQuestion/No");
+        Assert.Null(GameObject.Find("CanvasInterface/PanelQuestion"));
+        Assert.Equal(200, Player.Instance.Gold);
+        Start.Click("CanvasInterface/PanelLicenceBuy/Buy");
         Start.Click("CanvasInterface/PanelQuestion/Yes");
 
         Assert.Equal(50, Player.Instance.Gold);
