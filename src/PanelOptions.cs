@@ -32,6 +32,7 @@ public class PanelOptions : Panel
   {
     Player.Instance.GoogleServicesEnabled = this._google.isOn;
     Debug.Log((object) ("Google services: " + (object) Player.Instance.GoogleServicesEnabled));
+    SocialManager.Instance.SignIn();
   }
 
   /// <summary>

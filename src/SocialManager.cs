@@ -8,7 +8,8 @@ public static class AchievementsIds
 }
 
 /// <summary>
-/// Reports achievements and scores to the platform's social service and shows its screens.
+/// Reports achievements and scores to the platform's social service and shows its screens, while
+/// the player's Google services option is on.
 /// </summary>
 public class SocialManager : MonoBehaviour
 {
@@ -17,21 +18,40 @@ public class SocialManager : MonoBehaviour
     private void Awake()
     {
         Instance = this;
-        Social.localUser.Authenticate(success => Debug.Log("Social sign-in: " + success));
+        // The option is known once the saved data is loaded.
+        GameEventManager.AddListener(GameEventManager.Event.DataLoaded, SignIn);
+    }
+
+    public void SignIn()
+    {
+        if (Player.Instance.GoogleServicesEnabled && !Social.localUser.authenticated)
+        {
+            Social.localUser.Authenticate(success => Debug.Log("Social sign-in: " + success));
+        }
     }
 
     public void ShowLeaderboards()
     {
-        Social.ShowLeaderboardUI();
+        if (Player.Instance.GoogleServicesEnabled)
+        {
+            Social.ShowLeaderboardUI();
+        }
     }
 
     public void ShowAchievements()
     {
-        Social.ShowAchievementsUI();
+        if (Player.Instance.GoogleServicesEnabled)
+        {
+            Social.ShowAchievementsUI();
+        }
     }
 
     public void ReportAchievement(string id, double progress)
     {
+        if (!Player.Instance.GoogleServicesEnabled)
+        {
+            return;
+        }
         Social.ReportProgress(id, progress, success => Debug.Log("Achievement " + id + " reported: " + success));
     }
 
@@ -43,6 +63,9 @@ public class SocialManager : MonoBehaviour
         int total = PlayerPrefs.GetInt("Kills") + enemies.Count;
         PlayerPrefs.SetInt("Kills", total);
         PlayerPrefs.Save();
-        Social.ReportScore(total, AchievementsIds.Kills, success => Debug.Log("Kills reported: " + success));
+        if (Player.Instance.GoogleServicesEnabled)
+        {
+            Social.ReportScore(total, AchievementsIds.Kills, success => Debug.Log("Kills reported: " + success));
+        }
     }
 }

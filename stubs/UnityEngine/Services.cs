@@ -140,6 +140,7 @@ namespace UnityEngine.SocialPlatforms
 {
     public interface ILocalUser
     {
+        bool authenticated { get; }
         void Authenticate(Action<bool> callback);
     }
 }

@@ -16,6 +16,18 @@ public class OptionsTests
         Assert.False(Player.Instance.AudioEnabled);
         Assert.False(Player.Instance.GoogleServicesEnabled);
         Assert.True(Object.FindObjectOfType<AudioSource>().mute);
+
+        // Saved off, the next start doesn't sign in and nothing is reported.
+        Start.Click("CanvasInterface/PanelOptions/ButtonClose");
+        Start.Click("CanvasInterface/PanelMain/World");
+        Start.Restart();
+        SocialManager.Instance.ReportAchievement(AchievementsIds.Victory, 100);
+        SocialManager.Instance.ReportKillsAchievements(new List<EnemyType> { EnemyType.Goblin });
+        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Social"));
+        Assert.Empty(Social.Achievements);
+        Start.Click("CanvasInterface/PanelMain/Options");
+        Start.Click("CanvasInterface/PanelOptions/Google");
+        Assert.Contains("Social: signed in", Engine.Log);
     }
 
     [Fact]
@@ -65,6 +77,16 @@ public class OptionsTests
         Assert.Equal(100, Player.Instance.Farming);
         Assert.Equal(0.5f, Start.Find(offer).GetComponent<CanvasGroup>().alpha);
         Assert.False(Start.Find(offer).GetComponent<Button>().enabled);
+
+        // The gold-and-diamonds pack can be bought again and again.
+        string pack = "CanvasInterface/PanelIAP/Content/IAP1";
+        Start.Click(pack);
+        Assert.Equal(100, Player.Instance.Gold);
+        StandInStore.MarkPaid("diamonds_and_gold");
+        Start.Click(pack);
+        Assert.Equal(1100, Player.Instance.Gold);
+        Assert.Equal(35, Player.Instance.Diamonds);
+        Assert.True(Start.Find(pack).GetComponent<Button>().enabled);
     }
 
     [Fact]
