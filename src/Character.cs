@@ -130,9 +130,15 @@ public abstract class Character : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// An agent that is off (a dead hero, or one the tutorial holds) stays put.
+    /// </summary>
     public virtual void MoveTo(Vector3 pos)
     {
-        NavMeshAgent.SetDestination(pos);
+        if (NavMeshAgent.enabled)
+        {
+            NavMeshAgent.SetDestination(pos);
+        }
     }
 
     public virtual void PlayAnimation(string name, float duration)

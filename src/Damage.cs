@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using DG.Tweening;
 
 /// <summary>
-/// Floating damage label; one instance is reused, so the rise tween is created once and restarted
-/// on later calls.
+/// Floating damage label; it goes back to its pool when its rise has ended, and a reused one
+/// restarts the rise tween that it created once.
 /// </summary>
 public class Damage : MonoBehaviour {
   Text mDamage;
@@ -20,10 +20,10 @@ public class Damage : MonoBehaviour {
     mDamage.text = "-" + damage.ToString();
     mDamage.transform.localScale = Vector3.one;
     // SetAutoKill(false) keeps the tween alive after it finishes, so Restart can replay it instead
-    // of building a new tween each hit.
+    // of building a new tween each hit; at its end the label goes back to the pool.
     if (_anchorTween == null) {
       _anchorTween = (mDamage.transform as RectTransform).DOAnchorPosY(130f, 1f);
-      _anchorTween.SetAutoKill(false);
+      _anchorTween.SetAutoKill(false).OnComplete(() => PoolManager.Destroy(gameObject));
     }
     else
       _anchorTween.Restart();
@@ -42,7 +42,7 @@ public class Damage : MonoBehaviour {
     mDamage.transform.localScale = Vector3.one;
     if (_anchorTween == null) {
       _anchorTween = (mDamage.transform as RectTransform).DOAnchorPosY(130f, 1f);
-      _anchorTween.SetAutoKill(false);
+      _anchorTween.SetAutoKill(false).OnComplete(() => PoolManager.Destroy(gameObject));
     }
     else
       _anchorTween.Restart();

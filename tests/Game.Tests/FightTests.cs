@@ -34,6 +34,8 @@ public class FightTests
         RunUntil(() => GameObject.Find("CanvasInterface/PanelEndMission/Ok") != null && Start.Panel<PanelEndMission>().GetComponentInChildren<Button>().interactable, 60);
 
         Assert.False(goblin.IsAlive);
+        // Each damage label went back to its pool when its rise ended.
+        Assert.Null(GameObject.Find("CanvasDamage(Clone)"));
         Assert.NotNull(GameObject.Find("CanvasInterface/PanelLoot"));
         Assert.Equal(10, Hero.Get(HeroType.Falgrim).Experience);
         Start.Click("CanvasInterface/PanelLoot/GetAll");
@@ -70,5 +72,20 @@ public class FightTests
 
         Assert.Equal(skeleton.mCharacterBar.mHealth.maxValue, skeleton.mCharacterBar.mHealth.value);
         Assert.Equal("Physical resistance", GameObject.Find("CanvasDamage(Clone)/Damage").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void ASkillButtonPicksTheArcherAtTheMiddleSpawnPoint()
+    {
+        Start.NewGame(save: Start.HeroSave(HeroType.Falgrim));
+        Fight.Set(new List<Wave> { new Wave(EnemyType.GoblinArcher, 3) });
+        SceneManager.LoadScene("FightMapForest");
+        Engine.Run(1);
+        // The hero walks up within the archers' reach, so they stand at their spawn points.
+        Engine.Click(Start.Find("Ground/North"));
+        Engine.Run(3);
+        Enemy middle = Fight.instance.mEnemies.Find(x => x.transform.position.x == 0);
+        Start.Click("CanvasInterface/PanelFight/Right/Skill_1");
+        Assert.Same(middle, Fight.SelectedHero.Target);
     }
 }

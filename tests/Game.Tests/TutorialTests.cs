@@ -18,6 +18,7 @@ public class TutorialTests
         }
 
         Assert.Equal("World", Engine.CurrentScene);
+        Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Error"));
         Assert.Contains("\"TutorialActive\":false", File.ReadAllText(Path.Combine(Start.DataDir, "save.json")));
         Start.Restart();
         Assert.Null(GameObject.Find("CanvasInterface/PanelGDPR"));
