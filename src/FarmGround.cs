@@ -30,8 +30,14 @@ public class FarmGround : MonoBehaviour
     {
         if (_plant == null && Farm.mSelectedSeeds != null)
         {
-            _plant = Farm.mSelectedSeeds;
-            _growing = 0;
+            // The chosen seeds leave the inventory here; seeds it no longer holds plant nothing.
+            PanelInventory inventory = ManagerUI.GetPanel<PanelInventory>();
+            if (inventory.mItems.Exists(x => x.Data != null && x.Data.Type == Farm.mSelectedSeeds.Type))
+            {
+                _plant = Farm.mSelectedSeeds;
+                _growing = 0;
+                inventory.RemoveItem(_plant.Type);
+            }
             Farm.mSelectedSeeds = null;
         }
         else if (IsReady)

@@ -1,5 +1,6 @@
 /// <summary>
-/// What Use does with an item from the inventory; the used item leaves the inventory.
+/// What Use does with an item from the inventory; the used item leaves the inventory (seeds when
+/// they are planted).
 /// </summary>
 public static class ItemAction
 {
@@ -7,9 +8,9 @@ public static class ItemAction
     {
         if (data.Use == TranslateState.FarmingUse)
         {
-            // The seeds wait in the player's hand for a free field of the farm.
+            // The seeds wait in the player's hand for a free field of the farm; they leave the
+            // inventory when they are planted.
             Farm.mSelectedSeeds = data;
-            ManagerUI.GetPanel<PanelInventory>().RemoveItem(data.Type);
         }
         else if (data.Type == ItemType.DiamondPlayer)
         {

@@ -120,8 +120,9 @@ public class PanelPreview : Panel
 		}
 		else
 		{
-			// Outside a fight, items meant for fights are kept visible but disabled.
-			mUseButton.interactable = !item.UsableInFightMode;
+			// Outside a fight, items meant for fights are kept visible but disabled, and the
+			// farming requirement still holds.
+			mUseButton.interactable &= !item.UsableInFightMode;
 		}
 		mUseButton.transform.Find("Text").GetComponent<Text>().color = (mUseButton.interactable ? ManagerUI.mNormalTextColor : ManagerUI.mDisableTextColor);
 		mButtonsHolder.gameObject.SetActive(mBuy.gameObject.activeSelf || mUseButton.gameObject.activeSelf);

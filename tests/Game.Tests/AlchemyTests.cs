@@ -106,10 +106,10 @@ public class AlchemyTests
         Start.NewGame();
         PanelInventory inventory = Start.Panel<PanelInventory>();
         inventory.AddItem(ItemType.LightShoesBook);
-        inventory.AddItem(ItemType.CraftLeather, 2);
+        inventory.AddItem(ItemType.CraftLeather, 3);
         inventory.AddItem(ItemType.Ribbon);
         Start.Click("Anvil");
-        foreach (int i in new[] { 0, 1, 1, 2 })
+        foreach (int i in new[] { 0, 1, 1, 1, 2 })
         {
             Start.Click(Inv(i));
             Start.Click(Inv(i));

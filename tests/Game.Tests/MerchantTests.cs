@@ -118,7 +118,8 @@ public class MerchantTests
         ClickOffer(6);
         Item[] slots = Start.Find(Ui + "PanelRecipePreview/Items").GetComponentsInChildren<Item>();
         Assert.Equal(ItemType.HealPlant, slots[0].Data.Type);
-        Assert.Equal(ItemType.SmallHealthPotion, slots[3].Data.Type);
+        Assert.Equal(ItemType.Heart, slots[3].Data.Type);
+        Assert.Equal(ItemType.SmallHealthPotion, slots[4].Data.Type);
     }
 
     [Fact]
