@@ -111,6 +111,17 @@ public class PanelEndMission : Panel
 
     public void onOk()
     {
+        // A won mission pays its award before progress moves on: diamonds the first time, gold on
+        // a replay; a hunt pays none.
+        if (Fight.MissionID != -1)
+        {
+            Mission mission = Mission.GetMission(Fight.MissionID);
+            if (mission.GetAwardName() == "Diamonds")
+                Player.AddDiamond(mission.GetAwardCount());
+            else
+                Player.AddGold(mission.GetAwardCount());
+        }
+
         // MissionID -1 marks a fight not tied to a mission, such as a hunt; replaying an earlier
         // mission does not advance progress.
         if (Fight.MissionID != -1 && Fight.MissionID >= Player.Instance.Mission){

@@ -25,13 +25,19 @@ public class FightTests
         Engine.Run(2);
     }
 
+    private static Enemy WinTheGoblin()
+    {
+        Enemy goblin = Fight.instance.mEnemies[0];
+        Engine.Click(goblin.gameObject);
+        RunUntil(() => GameObject.Find("CanvasInterface/PanelEndMission/Ok") != null && Start.Panel<PanelEndMission>().GetComponentInChildren<Button>().interactable, 60);
+        return goblin;
+    }
+
     [Fact]
     public void AOneWaveMissionIsWonWithLootAndExperienceAndOkGoesOnToTheNextMission()
     {
         StartMission(HeroType.Falgrim, 0);
-        Enemy goblin = Fight.instance.mEnemies[0];
-        Engine.Click(goblin.gameObject);
-        RunUntil(() => GameObject.Find("CanvasInterface/PanelEndMission/Ok") != null && Start.Panel<PanelEndMission>().GetComponentInChildren<Button>().interactable, 60);
+        Enemy goblin = WinTheGoblin();
 
         Assert.False(goblin.IsAlive);
         // Each damage label went back to its pool when its rise ended.
@@ -43,6 +49,17 @@ public class FightTests
         Engine.Run(1);
         Assert.Equal(1, Player.Instance.Mission);
         Assert.Equal("World", Engine.CurrentScene);
+
+        // The first win paid the mission's diamonds; a replay pays its gold.
+        Assert.Equal(6, Player.Instance.Diamonds);
+        int gold = Player.Instance.Gold;
+        Start.Click("World/CanvasWorldMissions/Mission1/Button");
+        Start.Click("CanvasInterface/PanelMissionInfo/Fight");
+        Engine.Run(2);
+        WinTheGoblin();
+        Start.Click("CanvasInterface/PanelEndMission/Ok");
+        Assert.Equal(gold + 10, Player.Instance.Gold);
+        Assert.Equal(6, Player.Instance.Diamonds);
     }
 
     [Fact]
