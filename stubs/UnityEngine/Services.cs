@@ -30,7 +30,7 @@ namespace UnityEngine.SceneManagement
 namespace UnityEngine.AI
 {
     /// <summary>
-    /// While enabled, moves its transform each frame straight toward the destination at speed,
+    /// While enabled, moves its transform each frame straight toward the destination (on the ground) at speed,
     /// stopping stoppingDistance short of it, and turns it toward the way it moves. A velocity set
     /// from outside moves the transform by that velocity for the next frame instead.
     /// </summary>
@@ -55,7 +55,9 @@ namespace UnityEngine.AI
                 Debug.LogError("\"SetDestination\" can only be called on an active agent that has been placed on a NavMesh.");
                 return false;
             }
-            mDestination = target;
+            // The navigation mesh is the flat ground the agent stands on: a point above it (on a
+            // collider's top) is taken at the agent's own height.
+            mDestination = new Vector3(target.x, transform.position.y, target.z);
             mHasPath = true;
             return true;
         }

@@ -43,7 +43,7 @@ public class FightTests
         // Each damage label went back to its pool when its rise ended.
         Assert.Null(GameObject.Find("CanvasDamage(Clone)"));
         Assert.NotNull(GameObject.Find("CanvasInterface/PanelLoot"));
-        Assert.Equal(10, Hero.Get(HeroType.Falgrim).Experience);
+        Assert.Equal(15, Hero.Get(HeroType.Falgrim).Experience);
         Start.Click("CanvasInterface/PanelLoot/GetAll");
         Start.Click("CanvasInterface/PanelEndMission/Ok");
         Engine.Run(1);

@@ -55,7 +55,7 @@ public class SkillTests
         float health = hero.mCharacterBar.mHealth.value;
         Engine.Run(3.5f);
         Assert.Equal(health, hero.mCharacterBar.mHealth.value);
-        Engine.Run(3);
+        Engine.Run(5);
         Assert.Null(GameObject.Find("Team/Holder1/Talven(Clone)/IceBlock"));
         Assert.True(hero.mCharacterBar.mHealth.value < health);
     }

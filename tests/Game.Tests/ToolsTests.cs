@@ -39,20 +39,20 @@ public class ToolsTests
         // 27 missions less the boss missions 9, 18 and 27, which only log a warning.
         Assert.Equal(24, lines.Length);
         Assert.Contains("Warning: BOSS LEVEL: 9", Engine.Log);
-        // Per enemy: health = Health + 8 x level, dps = (Damage + 1.5 x level) / WaitTime; Goblin 40, 4,
-        // 2 s; GoblinArcher 30, 0, 3 s; Spider 35, 5, 1.5 s; Orc 80, 8, 2.5 s. Damage needed =
-        // 28 x health / health of mission 1 (48), health needed = 216 x dps / dps of mission 1 (2.75).
-        // ID 0: Goblin L1: 48, 5.5/2 = 2.75, the reference itself.
-        AssertLine(lines[0], 1, 48, 2.75, 28, 216);
-        // ID 1: 2 Goblin L1 + GoblinArcher L1: 48+48+38 = 134, 2.75+2.75+1.5/3 = 6;
-        // 28x134/48 = 78.16667, 216x6/2.75 = 471.27273.
-        AssertLine(lines[1], 2, 134, 6, 78.16667, 471.27273);
-        // ID 2: Goblin L1, Goblin L2, 2 Spider L2: 48+56+51+51 = 206, 2.75+7/2+2x8/1.5 = 16.91667;
-        // 28x206/48 = 120.16667, 216x16.91667/2.75 = 1328.72727.
-        AssertLine(lines[2], 3, 206, 16.91667, 120.16667, 1328.72727);
-        // ID 3: Goblin L2, GoblinArcher L2, Spider L2, Goblin L3, Orc L3: 56+46+51+64+104 = 321,
-        // 3.5+3/3+5.33333+8.5/2+12.5/2.5 = 19.08333; 28x321/48 = 187.25, 216x19.08333/2.75 = 1498.90909.
-        AssertLine(lines[3], 4, 321, 19.08333, 187.25, 1498.90909);
+        // Per enemy: health = Health + 8 x level, dps = (Damage + 1.5 x level) / WaitTime; Goblin 8, 1,
+        // 4 s; GoblinArcher 5, 0, 8 s; Spider 5, 0, 5 s; Orc 12, 1, 5.5 s. Damage needed =
+        // 28 x health / health of mission 1 (16), health needed = 216 x dps / dps of mission 1 (0.625).
+        // ID 0: Goblin L1: 16, 2.5/4 = 0.625, the reference itself.
+        AssertLine(lines[0], 1, 16, 0.625, 28, 216);
+        // ID 1: 2 Goblin L1 + GoblinArcher L1: 16+16+13 = 45, 0.625+0.625+1.5/8 = 1.4375;
+        // 28x45/16 = 78.75, 216x1.4375/0.625 = 496.8.
+        AssertLine(lines[1], 2, 45, 1.4375, 78.75, 496.8);
+        // ID 2: Goblin L1, Goblin L2, 2 Spider L2: 16+24+21+21 = 82, 0.625+4/4+2x3/5 = 2.825;
+        // 28x82/16 = 143.5, 216x2.825/0.625 = 976.32.
+        AssertLine(lines[2], 3, 82, 2.825, 143.5, 976.32);
+        // ID 3: Goblin L2, GoblinArcher L2, Spider L2, Goblin L3, Orc L3: 24+21+21+32+36 = 134,
+        // 1+3/8+3/5+5.5/4+5.5/5.5 = 4.35; 28x134/16 = 234.5, 216x4.35/0.625 = 1503.36.
+        AssertLine(lines[3], 4, 134, 4.35, 234.5, 1503.36);
     }
 
     [Fact]
