@@ -13,8 +13,8 @@ public class CameraController : MonoBehaviour
 
     public bool LockOverUI = true;
 
-    public float right = -20f;
-    public float left = 3f;
+    public float right = 3f;
+    public float left = -20f;
     public float down = -10f;
     public float up = 12f;
 

@@ -39,7 +39,7 @@ public static class GameEventManager
     /// </summary>
     public static void RemoveListener(Event key)
     {
-        if (_events.ContainsKey(key))
+        if (_events.ContainsKey(key) && _events[key] != null)
         {
             foreach (Action action in _events[key].GetInvocationList())
             {

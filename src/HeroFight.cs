@@ -313,8 +313,8 @@ public class HeroFight : Character
     }
 
     /// <summary>
-    /// Stun knockback: the hero is pushed along the attacker's forward until it is 3 units away,
-    /// then stays stunned until the stun animation is 90% done.
+    /// Stun knockback: the hero is pushed along the attacker's forward until it is 3 units away or
+    /// the stun animation is 90% done, then stays stunned until that point of the animation.
     /// </summary>
     private IEnumerator StunCoroutine(Character attacker)
     {
@@ -325,7 +325,7 @@ public class HeroFight : Character
         NavMeshAgent.ResetPath();
 
         Stunned = true;
-        while (Vector3.Distance(attacker.transform.position, transform.position) < 3)
+        while (Vector3.Distance(attacker.transform.position, transform.position) < 3 && mAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime <= 0.9f)
         {
             NavMeshAgent.velocity += attacker.transform.forward * Time.deltaTime * 20;
             LookAtTarget(attacker.transform.position, Time.deltaTime * 20);
