@@ -101,8 +101,9 @@ public class Item : MonoBehaviour, IPointerUpHandler, IPointerDownHandler, IDrag
   public void OnPointerDown (PointerEventData eventData) {
     if (!IsDraggable)
       return;
-    // The drag source is whatever Item the press ray hits, which may differ from this component.
-    mDragItem = eventData.pointerCurrentRaycast.gameObject.GetComponent<Item>();
+    // The drag source is the Item the press ray hits or that holds it, such as a slot under its
+    // count label, which may differ from this component.
+    mDragItem = eventData.pointerCurrentRaycast.gameObject.GetComponentInParent<Item>();
     if (mDragItem && mDragItem.Data != null && ManagerUI.GetPanel<PanelEquipment>() != null)
       ManagerUI.GetPanel<PanelEquipment>().SelectSlot(mDragItem.Data.Slot);
   }
@@ -124,7 +125,7 @@ public class Item : MonoBehaviour, IPointerUpHandler, IPointerDownHandler, IDrag
       mDragItem.mIcon.gameObject.SetActive(true);
       return;
     }
-    mOverItem = eventData.pointerCurrentRaycast.gameObject.GetComponent<Item>();
+    mOverItem = eventData.pointerCurrentRaycast.gameObject.GetComponentInParent<Item>();
     bool equal = mDragItem == mOverItem;
     // Targets inside the sell list are excluded here; they are handled by the sell branch below.
     if (mOverItem != null && !equal && mOverItem.transform.parent.parent.name != "SellViewport") {

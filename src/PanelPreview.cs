@@ -233,9 +233,9 @@ public class PanelPreview : Panel
 		// layout size.
 		Canvas.ForceUpdateCanvases();
 		mRect.sizeDelta = new Vector2(mRect.sizeDelta.x, Math.Abs(mRequireRect.anchoredPosition.y) + mRequireRect.rect.height * mRequireRect.localScale.y + 10f);
-		// The earlier cost-based button visibility is replaced here; nameAndUseOnly hides buttons
+		// A cost of -1 (the top rank) keeps the buttons hidden, and nameAndUseOnly hides buttons
 		// and prices regardless of cost.
-		mButtonsHolder.gameObject.SetActive(!nameAndUseOnly);
+		mButtonsHolder.gameObject.SetActive(!nameAndUseOnly && mUpgradePrice != -1);
 		mRequireRect.gameObject.SetActive(false);
 		_priceRect.gameObject.SetActive(!nameAndUseOnly);
 	}
@@ -391,7 +391,7 @@ public class PanelPreview : Panel
 				List<RaycastResult> uIRaycastResult = GameInput.GetUIRaycastResult();
 				if (uIRaycastResult.Count != 0)
 				{
-					bool flag = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<Item>() != null && gameObject.GetComponent<Item>().Data != null);
+					bool flag = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<Item>() != null && x.gameObject.GetComponent<Item>().Data != null);
 					bool flag2 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillRecruitItem>() != null);
 					bool flag3 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<BuyItem>() != null);
 					bool flag4 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillBuyItem>() != null);

@@ -127,6 +127,9 @@ namespace UnityEngine
         public Component GetComponent(Type type) => mComponents.Find(type.IsInstanceOfType);
         public T[] GetComponents<T>() => mComponents.OfType<T>().ToArray();
 
+        /// <summary>The first component of type T on this object or the nearest parent that has one.</summary>
+        public T GetComponentInParent<T>() => mTransform.mParent is null || GetComponent<T>() != null ? GetComponent<T>() : mTransform.mParent.mGameObject.GetComponentInParent<T>();
+
         /// <summary>Depth first from this object; objects inactive in the hierarchy only when asked.</summary>
         public T GetComponentInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(go => go.mComponents.OfType<T>()).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(go => go.mComponents.OfType<T>()).ToArray();

@@ -27,6 +27,12 @@ public class InventoryTests
         Drag("Item (1)", "Item (5)");
         Assert.Equal("Garlic1 None1 Pumpkin20 None1 None1 Pumpkin15",
             string.Join(" ", inventory.mItems.Take(6).Select(i => (i.Data == null ? "None" : i.Data.Type.ToString()) + i.Count)));
+
+        // A press or a release on a stack's count label is one on its slot.
+        Drag("Item (2)/Count", "Item (3)");
+        Drag("Item", "Item (5)/Count");
+        Assert.Equal("Pumpkin15 None1 None1 Pumpkin20 None1 Garlic1",
+            string.Join(" ", inventory.mItems.Take(6).Select(i => (i.Data == null ? "None" : i.Data.Type.ToString()) + i.Count)));
     }
 
     [Fact]
@@ -38,6 +44,10 @@ public class InventoryTests
         Start.Click(Items + "Item");
         Assert.Equal("Ring Of strength", Start.Find("CanvasInterface/PanelPreview/Name").GetComponent<Text>().text);
         Assert.Equal("Bonus:\nStrength: +2", Start.Find("CanvasInterface/PanelPreview/RequireRect/Statistics").GetComponent<Text>().text);
+
+        // A press on no item, released over an empty slot, hides it.
+        Engine.Drag(Start.Find("CanvasInterface/PanelInventory/Title/Text"), Start.Find(Items + "Item (1)"));
+        Assert.Null(GameObject.Find("CanvasInterface/PanelPreview"));
     }
 
     [Fact]
