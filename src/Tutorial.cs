@@ -840,12 +840,13 @@ public class Tutorial : QueueCoroutine
         SetFightingCharactersActive(enemy, Fight.instance.mHero[0], true);
         SetArrowWorld(false);
         _panelTutorial.SetArrow2D(Vector3.zero);
-        // Enemy health is clamped to at least half each frame so the first exchange cannot finish
-        // it before the potion lesson.
+        // Enemy health is clamped to at least half after each frame's hits, so a hit that drops it
+        // below half leaves it at half for the potion lesson. A hit that kills is not undone.
         while (enemy.mCharacterBar.mHealth.normalizedValue > 0.5f)
         {
-            enemy.mCharacterBar.mHealth.normalizedValue = Mathf.Clamp(enemy.mCharacterBar.mHealth.normalizedValue, 0.5f, 1f);
             yield return new WaitForEndOfFrame();
+            if (enemy.IsAlive)
+                enemy.mCharacterBar.mHealth.normalizedValue = Mathf.Clamp(enemy.mCharacterBar.mHealth.normalizedValue, 0.5f, 1f);
         }
         // Hero takes 20% of current health, for example 40 from 200, so using a potion has a
         // visible effect.

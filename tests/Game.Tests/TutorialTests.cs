@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,7 +13,15 @@ public class TutorialTests
         Start.NewGame(tutorialDone: false);
         Assert.NotNull(GameObject.Find("CanvasInterface/PanelGDPR"));
 
-        foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Data", "tutorial.txt")))
+        string[] lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Data", "tutorial.txt"));
+        int potion = Array.IndexOf(lines, "click CanvasInterface/PanelFight/Left/Inventory");
+        foreach (string line in lines.Take(potion))
+        {
+            Commands.Run(line, TextWriter.Null);
+        }
+        // The skill lesson's hits leave the enemy at half its health for the potion lesson.
+        Assert.Equal(0.5f, Fight.instance.mEnemies[0].mCharacterBar.mHealth.normalizedValue);
+        foreach (string line in lines.Skip(potion))
         {
             Commands.Run(line, TextWriter.Null);
         }
