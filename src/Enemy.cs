@@ -156,9 +156,8 @@ public class Enemy : Character
         }
         else
         {
-            // Range(0, 100) gives 0–99 and uses <=, so CritChance 3 crits on 0–3, that is 4 in
-            // 100.
-            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) <= hero.mHero.CritChance);
+            // Range(0, 100) gives 0–99, so CritChance 3 crits on 0–2, that is 3 in 100.
+            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) < hero.mHero.CritChance);
         }
     }
 

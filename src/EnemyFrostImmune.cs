@@ -16,7 +16,7 @@ public class EnemyFrostImmune : Enemy
         }
         else
         {
-            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) <= hero.mHero.CritChance);
+            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) < hero.mHero.CritChance);
         }
     }
 }

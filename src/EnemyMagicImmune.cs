@@ -15,7 +15,7 @@ public class EnemyMagicImmune : Enemy
         }
         else
         {
-            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) <= hero.mHero.CritChance);
+            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) < hero.mHero.CritChance);
         }
     }
 }

@@ -15,7 +15,7 @@ public class EnemyPhysicImmune : Enemy
         }
         else
         {
-            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) <= hero.mHero.CritChance);
+            base.SetDamage(damage, attacker, UnityEngine.Random.Range(0, 100) < hero.mHero.CritChance);
         }
     }
 }

@@ -102,8 +102,8 @@ public class HeroFight : Character
         // here.
         Enemy enemy = (Enemy)attacker;
         // A hit that is not already critical rolls against the enemy's CritChance; Range(0, 100)
-        // gives 0 to 99, so CritChance 10 crits on 11 of 100 rolls.
-        base.SetDamage(damage * GlobalVariables.RandomDamageMultiplier, attacker, critical ? true : Random.Range(0, 100) <= enemy.CritChance);
+        // gives 0 to 99, so CritChance 10 crits on 10 of 100 rolls.
+        base.SetDamage(damage * GlobalVariables.RandomDamageMultiplier, attacker, critical ? true : Random.Range(0, 100) < enemy.CritChance);
     }
 
     public override void SetSelected(bool state)

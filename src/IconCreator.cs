@@ -65,8 +65,9 @@ public class IconCreator : MonoBehaviour
             }
         }
 
-        // mPath is empty until the first capture finishes, so with no children, or a very fast
-        // loop, Process.Start receives an empty path.
+        // mPath is empty until a capture finishes, so the folder opens once one has; with no
+        // children nothing is captured and nothing opens.
+        yield return new WaitUntil(() => mPath != "");
         if (AutoDirectoryOpen)
         {
             Process.Start(mPath);

@@ -573,9 +573,7 @@ public class Language
         mDictionary.Add(TranslateState.Dodge,                   "Dodge");
         mDictionary.Add(TranslateState.DodgeInfo,               "(X1) % chance to dodge next hit.");
         mDictionary.Add(TranslateState.Charge,                  "Charge");
-        // The first token is filled from v1 at both places where it appears, since Replace changes
-        // every "(X1)". The second value goes into "(X2)".
-        mDictionary.Add(TranslateState.ChargeInfo,              "(X1) chance to cease opponent's spell. Dealing him (X1)% of this ability damage but at the cost (X2)% of our hero's life");
+        mDictionary.Add(TranslateState.ChargeInfo,              "(X1)% chance to cease opponent's spell. Dealing him (X2)% of this ability damage");
         mDictionary.Add(TranslateState.Heal,                    "Cure");
         mDictionary.Add(TranslateState.HealInfo,                "Healing player's character (X1)% of total life.");
         mDictionary.Add(TranslateState.DialogueGrim,            "Tradesman Grim: Greetings! Everybody calling me Grim! I am shopkeeper. Would you like to trade with me?");

@@ -41,7 +41,7 @@ public class PanelInfo : Panel
       {
         if (ok.Method.Name == _a.Method.Name)
         {
-          this.OkEvent -= ok;
+          this.OkEvent -= (UnityEngine.Events.UnityAction)_a;
         }
       }
     }

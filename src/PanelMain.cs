@@ -22,6 +22,7 @@ public class PanelMain : Panel
     if (Team.Instance.ActiveHero != HeroType.None)
     {
       FadeInOutScreen.Instance.TweenToBlack((UnityAction) (() => SceneManager.LoadScene("World")));
+      Audio.ChangeMusicFadeOut(SoundType.world_sea);
     }
     else
     {
@@ -32,6 +33,5 @@ public class PanelMain : Panel
       }), (PanelQuestion.EventNo) null, (RectTransform) null);
       ManagerUI.GetPanel<PanelQuestion>().Show();
     }
-    Audio.ChangeMusicFadeOut(SoundType.world_sea);
   }
 }

@@ -68,7 +68,9 @@ public class PanelTutorial : Panel
     public void SetText(string text)
     {
         _textInfo.text = text;
-        // From tweens the Y scale up from 0, so each new text pops open.
+        // From tweens the Y scale up from 0, so each new text pops open; a pop still running is
+        // completed first, so the new one ends at the full scale.
+        _contentWindow.DOKill(true);
         _contentWindow.DOScaleY(0, 0.2f).From();
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for DG.Tweening (DOTween, a tweening library; not here): linear tweens and sequences that
-// advance with the player loop's scaled time, with loops, From, auto-kill, Restart, Kill and
-// OnComplete, and the shortcut methods the game calls.
+// advance with the player loop's scaled time, with loops, From, auto-kill, Restart, Kill, DOKill
+// and OnComplete, and the shortcut methods the game calls.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -279,6 +279,14 @@ namespace DG.Tweening
     public static class ShortcutExtensions
     {
         private static float Lerp(float a, float b, float t) => a + (b - a) * t;
+
+        /// <summary>Kills the running tweens of the target (completing them first when complete is true); returns how many.</summary>
+        public static int DOKill(this Component target, bool complete = false)
+        {
+            List<Tween> tweens = DOTween.sTweens.FindAll(t => t is Tweener tweener && tweener.mTarget == target && !t.mKilled);
+            tweens.ForEach(t => t.Kill(complete));
+            return tweens.Count;
+        }
 
         public static Tweener DOFade(this Image target, float endValue, float duration)
         {
