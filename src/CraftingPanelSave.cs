@@ -22,25 +22,25 @@ public class CraftingPanelSave
 
 	public void PrepareToSave()
 	{
-		List<ItemSlot> l = new List<ItemSlot>();
-		foreach (Item i in ManagerUI.GetPanel<PanelCrafting>().mItems)
+		List<ItemSlot> slots = new List<ItemSlot>();
+		foreach (Item item in ManagerUI.GetPanel<PanelCrafting>().mItems)
 		{
-			if (i.Data != null)
+			if (item.Data != null)
 			{
 				// ID is the slot's sibling index, which is used to index mItems again when
 				// loading.
-				l.Add(new ItemSlot() { ID = i.transform.GetSiblingIndex(), ItemType = i.Data.Type, Count = i.Count });
+				slots.Add(new ItemSlot() { ID = item.transform.GetSiblingIndex(), ItemType = item.Data.Type, Count = item.Count });
 			}
 		}
 
-		Item recip = ManagerUI.GetPanel<PanelCrafting>().GetRecipeItem();
-		if (recip.Data != null)
+		Item recipeItem = ManagerUI.GetPanel<PanelCrafting>().GetRecipeItem();
+		if (recipeItem.Data != null)
 		{
 			// The recipe is added last, so on load it is always the final element in the list.
-			l.Add(new ItemSlot() { ID = -1, ItemType = recip.Data.Type, Count = recip.Count });
+			slots.Add(new ItemSlot() { ID = -1, ItemType = recipeItem.Data.Type, Count = recipeItem.Count });
 		}
 
-		List = l;
+		List = slots;
 	}
 
 
@@ -48,15 +48,15 @@ public class CraftingPanelSave
 	{
 		for (int i = 0; i < values.Count; i++)
 		{
-			ItemSlot item = values[i];
-			if (item.ID == -1)
+			ItemSlot slot = values[i];
+			if (slot.ID == -1)
 				continue;
 
 			// Assumes each saved ID is still a valid index into mItems.
-			Item it = ManagerUI.GetPanel<PanelCrafting>().mItems[values[i].ID];
-			it.Set(Content.GetItemData(values[i].ItemType));
-			it.Count = values[i].Count;
-			it.RefreshCount();
+			Item item = ManagerUI.GetPanel<PanelCrafting>().mItems[values[i].ID];
+			item.Set(Content.GetItemData(values[i].ItemType));
+			item.Count = values[i].Count;
+			item.RefreshCount();
 		}
 
 		if (values.Exists(x => x.ID == -1))
