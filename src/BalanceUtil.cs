@@ -41,16 +41,14 @@ public class BalanceUtil : MonoBehaviour
 
             foreach (var wave in mission.Waves)
             {
-                var enemies = wave.Enemies;
-
-                foreach (var enemy in enemies)
+                foreach (var enemy in wave.Enemies)
                 {
                     // Enemy prefabs are matched by name to the enemy type text.
-                    var copy = _enemies.Find(en => en.name == enemy.Type.ToString());
+                    var prefab = _enemies.Find(en => en.name == enemy.Type.ToString());
 
-                    if (copy != null)
+                    if (prefab != null)
                     {
-                        Blackboard blackboard = copy.GetComponent<Blackboard>();
+                        Blackboard blackboard = prefab.GetComponent<Blackboard>();
 
                         if (blackboard != null)
                         {
@@ -60,7 +58,7 @@ public class BalanceUtil : MonoBehaviour
                         }
 
                         // Each level adds 8 health to the prefab's base.
-                        enemiesMissionHealth += copy.Health + enemy.Level * 8;
+                        enemiesMissionHealth += prefab.Health + enemy.Level * 8;
                         anyEnemy = true;
 
                         if (!containsBoss)
