@@ -13,10 +13,10 @@ public static class Audio
     {
         if (_effects != null) return;
 
-        GameObject obj = new GameObject("Audio");
-        Object.DontDestroyOnLoad(obj);
-        _effects = obj.AddComponent<AudioSource>();
-        _music = obj.AddComponent<AudioSource>();
+        GameObject audioObject = new GameObject("Audio");
+        Object.DontDestroyOnLoad(audioObject);
+        _effects = audioObject.AddComponent<AudioSource>();
+        _music = audioObject.AddComponent<AudioSource>();
         _music.loop = true;
         SetEnabled(Player.Instance.AudioEnabled);
     }

@@ -83,10 +83,10 @@ public class Enemy : Character
 
     public void FireArrow(Transform target)
     {
-        GameObject obj = PoolManager.Create(Content.GetObject("GoblinArrow"), transform.Find("ArrowPivot").position, new Vector3(0.3f, 0.3f, 0.3f), Vector3.zero, null, "GoblinArrow");
+        GameObject arrow = PoolManager.Create(Content.GetObject("GoblinArrow"), transform.Find("ArrowPivot").position, new Vector3(0.3f, 0.3f, 0.3f), Vector3.zero, null, "GoblinArrow");
         // Arrow is pooled under the key "GoblinArrow", so Create and release must use the same
         // key.
-        obj.GetComponent<RangedObject>().SetTarget(this, target.GetComponent<Character>(), 12, 10.0f, 1.0f);
+        arrow.GetComponent<RangedObject>().SetTarget(this, target.GetComponent<Character>(), 12, 10.0f, 1.0f);
     }
 
     #region stuby metod z Charakter

@@ -24,9 +24,9 @@ public class EnemyGenerator : MonoBehaviour
 
     public void SpawnEnemy(EnemyType type, int level, float scale = 1.0f)
     {
-        GameObject obj = Content.GetObject("Enemy/" + type.ToString());
+        GameObject prefab = Content.GetObject("Enemy/" + type.ToString());
         // Pooled by type name, which must match the prefab under "Enemy/".
-        Enemy enemy = PoolManager.Create(obj, transform.position, obj.transform.lossyScale, Vector3.zero, null, type.ToString()).GetComponent<Enemy>();
+        Enemy enemy = PoolManager.Create(prefab, transform.position, prefab.transform.lossyScale, Vector3.zero, null, type.ToString()).GetComponent<Enemy>();
         enemy.Set(level);
         enemy.GetComponent<FSMOwner>().StartBehaviour();
         // Position is set after Set and StartBehaviour, so the agent starts at the generator

@@ -188,8 +188,8 @@ public class Fight : MonoBehaviour
 
     private void CreateTeam()
     {
-        GameObject obj = PoolManager.Create(Content.GetObject("Hero/" + Team.Instance.ActiveHero.ToString()), Vector3.zero, mHeroHolder[0]);
-        HeroFight hero = obj.AddComponent<HeroFight>();
+        GameObject heroObject = PoolManager.Create(Content.GetObject("Hero/" + Team.Instance.ActiveHero.ToString()), Vector3.zero, mHeroHolder[0]);
+        HeroFight hero = heroObject.AddComponent<HeroFight>();
         hero.Set(Hero.Get(Team.Instance.ActiveHero));
         mHero.Add(hero);
         SelectHero(hero);

@@ -105,9 +105,9 @@ public class Hero
     public static void Init()
     {
         if (HeroesList.Count > 0) return;
-        foreach (HeroData m in HeroData.mData)
+        foreach (HeroData data in HeroData.mData)
         {
-            HeroesList.Add(new Hero(m));
+            HeroesList.Add(new Hero(data));
         }
     }
 
