@@ -233,9 +233,9 @@ public class HeroFight : Character
         {
             PlayAnimation("NormalAttack" + UnityEngine.Random.Range(1, 3), 0.2f);
             yield return new WaitForSeconds(0.3f);
-            GameObject obj = PoolManager.Create(Content.GetObject("NormalCasterAttack"),
+            GameObject projectile = PoolManager.Create(Content.GetObject("NormalCasterAttack"),
                 transform.position + new Vector3(0, 0.5f, 0), new Vector3(0.3f, 0.3f, 0.3f), Vector3.zero, null, "NormalCasterAttack");
-            obj.GetComponent<RangedObject>().SetTarget(this, Target, 7, 5, 0.7f, false);
+            projectile.GetComponent<RangedObject>().SetTarget(this, Target, 7, 5, 0.7f, false);
 
             yield return new WaitForSeconds(1);
 

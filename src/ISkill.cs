@@ -82,8 +82,8 @@ public abstract class SkillBase : ISkill
     /// </summary>
     protected void Throw(Character owner, Character target, float damage)
     {
-        GameObject obj = PoolManager.Create(Content.GetObject("Skills/" + _type), owner.transform.position + new Vector3(0, 0.5f, 0),
+        GameObject projectile = PoolManager.Create(Content.GetObject("Skills/" + _type), owner.transform.position + new Vector3(0, 0.5f, 0),
             Vector3.one, Vector3.zero, null, _type.ToString());
-        obj.GetComponent<RangedObject>().SetTarget(owner, target, damage, 8, 0.5f);
+        projectile.GetComponent<RangedObject>().SetTarget(owner, target, damage, 8, 0.5f);
     }
 }
