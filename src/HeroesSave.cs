@@ -50,15 +50,15 @@ public class HeroesSave
         foreach (HeroValues value in values)
         {
             // A saved HeroType with no matching hero gives null here and throws on the next line.
-            Hero mHero = Hero.HeroesList.Find(x => x.mData.mType == value.HeroType);
-            mHero.Bought = value.Bought;
-            mHero.Level = value.Level;
-            mHero.Experience = value.Experience;
-            mHero.Equipment = value.Equipment;
+            Hero hero = Hero.HeroesList.Find(x => x.mData.mType == value.HeroType);
+            hero.Bought = value.Bought;
+            hero.Level = value.Level;
+            hero.Experience = value.Experience;
+            hero.Equipment = value.Equipment;
 
             for (int a = 0; a < value.SkillLevels.Length; a++)
             {
-                mHero.Skill[a].Level = value.SkillLevels[a];
+                hero.Skill[a].Level = value.SkillLevels[a];
             }
         }
     }

@@ -22,16 +22,16 @@ public class InventorySave
   public void PrepareInventoryToSave()
   {
     List<InventorySave.ItemSlot> itemSlotList = new List<InventorySave.ItemSlot>();
-    foreach (Item _item in ManagerUI.GetPanel<PanelInventory>().mItems)
+    foreach (Item item in ManagerUI.GetPanel<PanelInventory>().mItems)
     {
       // Empty slots are not stored, so a loaded save only touches slots that held items.
-      if (null != _item.Data)
+      if (null != item.Data)
       {
         itemSlotList.Add(new InventorySave.ItemSlot()
         {
-          ID = _item.transform.GetSiblingIndex(),
-          ItemType = _item.Data.Type,
-          Count = _item.Count
+          ID = item.transform.GetSiblingIndex(),
+          ItemType = item.Data.Type,
+          Count = item.Count
         });
       }
     }
@@ -45,10 +45,10 @@ public class InventorySave
   {
     for (int index = 0; index < values.Count; ++index)
     {
-      Item _item = ManagerUI.GetPanel<PanelInventory>().mItems[values[index].ID];
-      _item.Set(Content.GetItemData(values[index].ItemType));
-      _item.Count = values[index].Count;
-      _item.RefreshCount();
+      Item item = ManagerUI.GetPanel<PanelInventory>().mItems[values[index].ID];
+      item.Set(Content.GetItemData(values[index].ItemType));
+      item.Count = values[index].Count;
+      item.RefreshCount();
     }
   }
 }
