@@ -209,8 +209,8 @@ public class Item : MonoBehaviour, IPointerUpHandler, IPointerDownHandler, IDrag
         RefreshCount();
       }
       else {
-        ItemData save1 = drag.Data;
-        int save2 = drag.Count;
+        ItemData dragData = drag.Data;
+        int dragCount = drag.Count;
         // Same stackable type merges up to 20 per stack. Example: 15 dragged onto 12 leaves 20 on
         // the target and 7 on the source.
         if (over.Data != null && drag.Data.Type == over.Data.Type && over.Data.Stackable) {
@@ -236,9 +236,9 @@ public class Item : MonoBehaviour, IPointerUpHandler, IPointerDownHandler, IDrag
         }
         else {
           drag.Count = over.Count;
-          over.Count = save2;
+          over.Count = dragCount;
           drag.Set(over.Data);
-          over.Set(save1);
+          over.Set(dragData);
         }
         mDragItem = null;
         mOverItem = null;
