@@ -57,37 +57,37 @@ public class Language
     /// warning, so callers must handle null. Templates come back with their literal "(X1)" and
     /// "(X2)" tokens left in.
     /// </summary>
-    public static string GetString(TranslateState s0)
+    public static string GetString(TranslateState key)
     {
-        if (mDictionary.ContainsKey(s0))
+        if (mDictionary.ContainsKey(key))
         {
-            return mDictionary[s0];
+            return mDictionary[key];
         }
         else
         {
-            Debug.LogWarning("Can't find language state: " + s0);
+            Debug.LogWarning("Can't find language state: " + key);
         }
         
         return null;
     }
 
     /// <summary>
-    /// Puts the translated text of s1 into the "(X1)" token of s0. Example in English: QuestionBuy
+    /// Puts the translated text of valueKey into the "(X1)" token of key. Example in English: QuestionBuy
     /// with Pumpkin gives "Do you really want to buy: Pumpkin?". Both keys must exist, or the
     /// result is null. Since this overload is not generic, the compiler picks it over
     /// GetString&lt;T&gt; whenever the second argument is a TranslateState.
     /// </summary>
-    public static string GetString(TranslateState s0, TranslateState s1)
+    public static string GetString(TranslateState key, TranslateState valueKey)
     {
-        if (mDictionary.ContainsKey(s0) && mDictionary.ContainsKey(s1))
+        if (mDictionary.ContainsKey(key) && mDictionary.ContainsKey(valueKey))
         {
             // String.Replace changes every "(X1)" in the template, not only the first. A template
             // with no token comes back unchanged.
-            return mDictionary[s0].Replace("(X1)", mDictionary[s1]);
+            return mDictionary[key].Replace("(X1)", mDictionary[valueKey]);
         }
         else
         {
-            Debug.LogWarning("Can't find language state: " + s0 + " or " + s1);
+            Debug.LogWarning("Can't find language state: " + key + " or " + valueKey);
         }
 
         return null;
@@ -98,15 +98,15 @@ public class Language
     /// v1 of a reference type throws NullReferenceException here, while a missing key only returns
     /// null.
     /// </summary>
-    public static string GetString<T>(TranslateState s0, T v1)
+    public static string GetString<T>(TranslateState key, T v1)
     {
-        if (mDictionary.ContainsKey(s0))
+        if (mDictionary.ContainsKey(key))
         {
-            return mDictionary[s0].Replace("(X1)", v1.ToString());
+            return mDictionary[key].Replace("(X1)", v1.ToString());
         }
         else
         {
-            Debug.LogWarning("Can't find language state: " + s0);
+            Debug.LogWarning("Can't find language state: " + key);
         }
 
         return null;
@@ -116,17 +116,17 @@ public class Language
     /// Fills "(X1)" and then "(X2)". Both values share one type T. Example in English:
     /// MissionEnemiesLevel with 3 and 7 gives "Level of enemies: 3-7".
     /// </summary>
-    public static string GetString<T>(TranslateState s0, T v1, T v2)
+    public static string GetString<T>(TranslateState key, T v1, T v2)
     {
-        if (mDictionary.ContainsKey(s0))
+        if (mDictionary.ContainsKey(key))
         {
             // The order matters. "(X1)" is replaced first, so if v1's text itself contains "(X2)",
             // that part is replaced by v2 as well.
-            return mDictionary[s0].Replace("(X1)", v1.ToString()).Replace("(X2)", v2.ToString());
+            return mDictionary[key].Replace("(X1)", v1.ToString()).Replace("(X2)", v2.ToString());
         }
         else
         {
-            Debug.LogWarning("Can't find language state: " + s0);
+            Debug.LogWarning("Can't find language state: " + key);
         }
 
         return null;
@@ -137,15 +137,15 @@ public class Language
     /// prefers the non-generic method. A null v1 does not throw: Replace with a null new value
     /// removes the token.
     /// </summary>
-    public static string GetString(TranslateState s0, string v1)
+    public static string GetString(TranslateState key, string v1)
     {
-        if (mDictionary.ContainsKey(s0))
+        if (mDictionary.ContainsKey(key))
         {
-            return mDictionary[s0].Replace("(X1)", v1);
+            return mDictionary[key].Replace("(X1)", v1);
         }
         else
         {
-            Debug.LogWarning("Can't find language state: " + s0);
+            Debug.LogWarning("Can't find language state: " + key);
         }
 
         return null;
