@@ -195,20 +195,20 @@ public class PanelHuntingSettings : Panel
         _waveRandomCount.Clear();
         _waves.Clear();
 
-        int num = _countSelector.Count;
+        int enemiesLeft = _countSelector.Count;
 
         // Splits the count into waves of 1-3 while at least 3 remain, then one final wave of the
         // rest; e.g. 7 might become 3, 2, 2. The sum always equals the chosen count.
-        while (num > 0)
+        while (enemiesLeft > 0)
         {
-            if (num >= 3){
-                int r = UnityEngine.Random.Range(1, 4);
-                _waveRandomCount.Add(r);
-                num -= r;
+            if (enemiesLeft >= 3){
+                int waveSize = UnityEngine.Random.Range(1, 4);
+                _waveRandomCount.Add(waveSize);
+                enemiesLeft -= waveSize;
             }
             else{
-                _waveRandomCount.Add(num);
-                num = 0;
+                _waveRandomCount.Add(enemiesLeft);
+                enemiesLeft = 0;
             }
         }
 
