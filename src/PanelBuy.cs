@@ -106,10 +106,10 @@ public class PanelBuy : PanelDynamicContent<BuyItem>
         var newItem = PoolManager.Create(Content.GetObject("UI/Item"), Vector3.zero, mSellContent);
         newItem.name = item.name.Replace("(Clone)", string.Empty);
         newItem.transform.localPosition = Vector3.zero;
-        var i = newItem.GetComponent<Item>();
-        i.Set(item.Data);
-        i.Count = item.Count;
-        i.RefreshCount();
+        var sellItem = newItem.GetComponent<Item>();
+        sellItem.Set(item.Data);
+        sellItem.Count = item.Count;
+        sellItem.RefreshCount();
         item.SetEmpty();
         RefreshSellTab();
     }
@@ -129,9 +129,9 @@ public class PanelBuy : PanelDynamicContent<BuyItem>
         var gold = 0;
         foreach (Transform item in mSellContent)
         {
-            var i = item.GetComponent<Item>();
+            var sellItem = item.GetComponent<Item>();
             // Sell total is price times stack size; e.g. 3 items at 10 gold each add 30.
-            gold += i.Data.PriceGold * i.Count;
+            gold += sellItem.Data.PriceGold * sellItem.Count;
         }
         mSellGold.text = gold.ToString();
     }
