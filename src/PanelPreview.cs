@@ -248,68 +248,58 @@ public class PanelPreview : Panel
 	private void SetItemStatistics(ItemData data)
 	{
 		mStatistics.text = Language.GetString(TranslateState.Bonus) + ":\n";
-		int num = 0;
+		int shownCount = 0;
 		if (data.AttackPower > 0)
 		{
-			Text obj = mStatistics;
-			obj.text = obj.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.AttackPower) + ": +" + data.AttackPower;
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.AttackPower) + ": +" + data.AttackPower;
+			shownCount++;
 		}
 		if (data.MagicPower > 0)
 		{
-			Text obj2 = mStatistics;
-			obj2.text = obj2.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.MagicPower) + ": +" + data.MagicPower;
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.MagicPower) + ": +" + data.MagicPower;
+			shownCount++;
 		}
 		if (data.Strength > 0)
 		{
-			Text obj3 = mStatistics;
-			obj3.text = obj3.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Strength) + ": +" + data.Strength;
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Strength) + ": +" + data.Strength;
+			shownCount++;
 		}
 		if (data.Magic > 0)
 		{
-			Text obj4 = mStatistics;
-			obj4.text = obj4.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Magic) + ": +" + data.Magic;
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Magic) + ": +" + data.Magic;
+			shownCount++;
 		}
 		if (data.Vitality > 0)
 		{
-			Text obj5 = mStatistics;
-			obj5.text = obj5.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Vitality) + ": +" + data.Vitality;
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.Vitality) + ": +" + data.Vitality;
+			shownCount++;
 		}
 		if (data.HitChance > 0)
 		{
-			Text obj6 = mStatistics;
-			obj6.text = obj6.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.HitChance) + ": +" + data.HitChance + "%";
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.HitChance) + ": +" + data.HitChance + "%";
+			shownCount++;
 		}
 		if (data.CritChance > 0)
 		{
-			Text obj7 = mStatistics;
-			obj7.text = obj7.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.CritChance) + ": +" + data.CritChance + "%";
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.CritChance) + ": +" + data.CritChance + "%";
+			shownCount++;
 		}
 		if (data.PhysicProtection > 0)
 		{
-			Text obj8 = mStatistics;
-			obj8.text = obj8.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.PhysicProtection) + ": +" + data.PhysicProtection + "%";
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.PhysicProtection) + ": +" + data.PhysicProtection + "%";
+			shownCount++;
 		}
 		if (data.FireProtection > 0)
 		{
-			Text obj9 = mStatistics;
-			obj9.text = obj9.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.FireProtection) + ": +" + data.FireProtection + "%";
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.FireProtection) + ": +" + data.FireProtection + "%";
+			shownCount++;
 		}
 		if (data.IceProtection > 0)
 		{
-			Text obj10 = mStatistics;
-			obj10.text = obj10.text + ((num <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.IceProtection) + ": +" + data.IceProtection + "%";
-			num++;
+			mStatistics.text += ((shownCount <= 0) ? string.Empty : "\n") + Language.GetString(TranslateState.IceProtection) + ": +" + data.IceProtection + "%";
+			shownCount++;
 		}
-		mStatistics.gameObject.SetActive(num > 0);
+		mStatistics.gameObject.SetActive(shownCount > 0);
 	}
 
 	/// <summary>
@@ -357,20 +347,20 @@ public class PanelPreview : Panel
 	{
 		// On mobile this reads the first touch, so it must run while a touch is present.
 		float x = (!Application.isMobilePlatform) ? Input.mousePosition.x : Input.GetTouch(0).position.x;
-		float num = (!Application.isMobilePlatform) ? Input.mousePosition.y : Input.GetTouch(0).position.y;
-		if (x < (float)(Screen.width / 2) && num > (float)(Screen.height / 2))
+		float y = (!Application.isMobilePlatform) ? Input.mousePosition.y : Input.GetTouch(0).position.y;
+		if (x < Screen.width / 2 && y > Screen.height / 2)
 		{
 			return 1;
 		}
-		if (x > (float)(Screen.width / 2) && num > (float)(Screen.height / 2))
+		if (x > Screen.width / 2 && y > Screen.height / 2)
 		{
 			return 2;
 		}
-		if (x < (float)(Screen.width / 2) && num < (float)(Screen.height / 2))
+		if (x < Screen.width / 2 && y < Screen.height / 2)
 		{
 			return 3;
 		}
-		if (x > (float)(Screen.width / 2) && num < (float)(Screen.height / 2))
+		if (x > Screen.width / 2 && y < Screen.height / 2)
 		{
 			return 4;
 		}
@@ -388,14 +378,14 @@ public class PanelPreview : Panel
 			GameObject gameObject = EventSystem.current.currentSelectedGameObject;
 			if (GameInput.InputUp())
 			{
-				List<RaycastResult> uIRaycastResult = GameInput.GetUIRaycastResult();
-				if (uIRaycastResult.Count != 0)
+				List<RaycastResult> hits = GameInput.GetUIRaycastResult();
+				if (hits.Count != 0)
 				{
-					bool flag = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<Item>() != null && x.gameObject.GetComponent<Item>().Data != null);
-					bool flag2 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillRecruitItem>() != null);
-					bool flag3 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<BuyItem>() != null);
-					bool flag4 = uIRaycastResult.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillBuyItem>() != null);
-					if (!flag && !flag2 && !flag3 && !flag4)
+					bool hasItemUnder = hits.Exists((RaycastResult x) => x.gameObject.GetComponent<Item>() != null && x.gameObject.GetComponent<Item>().Data != null);
+					bool hasSkillRecruitItemUnder = hits.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillRecruitItem>() != null);
+					bool hasBuyItemUnder = hits.Exists((RaycastResult x) => x.gameObject.GetComponent<BuyItem>() != null);
+					bool hasSkillBuyItemUnder = hits.Exists((RaycastResult x) => x.gameObject.GetComponent<SkillBuyItem>() != null);
+					if (!hasItemUnder && !hasSkillRecruitItemUnder && !hasBuyItemUnder && !hasSkillBuyItemUnder)
 					{
 						ManagerUI.GetPanel<PanelPreview>().HideSilent();
 					}
