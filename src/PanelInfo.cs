@@ -35,13 +35,13 @@ public class PanelInfo : Panel
   {
     // Removes an earlier subscription whose method name matches the new callback, so reopening
     // with the same handler does not run it twice.
-    if ((UnityEngine.Events.UnityAction)null != this.OkEvent)
+    if (null != this.OkEvent)
     {
-      foreach (System.Delegate _a in this.OkEvent.GetInvocationList())
+      foreach (System.Delegate handler in this.OkEvent.GetInvocationList())
       {
-        if (ok.Method.Name == _a.Method.Name)
+        if (ok.Method.Name == handler.Method.Name)
         {
-          this.OkEvent -= (UnityEngine.Events.UnityAction)_a;
+          this.OkEvent -= (UnityEngine.Events.UnityAction)handler;
         }
       }
     }
@@ -50,15 +50,15 @@ public class PanelInfo : Panel
     this.mOk.onClick.RemoveAllListeners();
     // Listeners are replaced on every Set; the click runs all pending callbacks, clears the event,
     // then hides.
-    this.mOk.onClick.AddListener((UnityEngine.Events.UnityAction)(() =>
+    this.mOk.onClick.AddListener(() =>
     {
-      if ((UnityEngine.Events.UnityAction)null != this.OkEvent)
+      if (null != this.OkEvent)
       {
         this.OkEvent();
       }
-      this.OkEvent = (UnityEngine.Events.UnityAction)null;
+      this.OkEvent = null;
       this.Hide();
-    }));
+    });
     this.mUnder = under;
     this._icon.gameObject.SetActive(iconDiamond);
     this._item.gameObject.SetActive(null != itemData);
