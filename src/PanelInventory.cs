@@ -66,15 +66,15 @@ public class PanelInventory : Panel
   public override void Hide()
   {
     ManagerUI.SetBlackScreen(false, this.mRect);
-    if ((UnityEngine.Object) this.mAdditional != (UnityEngine.Object) null)
+    if (this.mAdditional != null)
     {
       this.mAdditional.Hide();
-      this.mAdditional = (Panel) null;
+      this.mAdditional = null;
     }
     this.gameObject.SetActive(false);
     this.mOpened = false;
     // Close listeners fire only once the fight is finished.
-    if ((System.Action) null != this.CloseInventory && Fight.instance.IsFinished)
+    if (null != this.CloseInventory && Fight.instance.IsFinished)
       this.CloseInventory();
     Time.timeScale = 1f;
   }
@@ -94,13 +94,13 @@ public class PanelInventory : Panel
   {
     for (int index = 0; index < count; ++index)
     {
-      Item _item = this.mItems.Find((Predicate<Item>) (i =>
+      Item _item = this.mItems.Find(i =>
       {
         if (i.Data != null && i.Data.Type == item)
           return i.Count < 20;
         return false;
-      }));
-      if ((UnityEngine.Object) _item != (UnityEngine.Object) null && _item.Data.Stackable)
+      });
+      if (_item != null && _item.Data.Stackable)
       {
         _item.AddCount(1);
       }
@@ -141,10 +141,7 @@ public class PanelInventory : Panel
   /// </summary>
   public bool HasEmptySlots(int count)
   {
-    List<Item> _items = this.mItems;
-    int num1 = _items.Where<Item>(x => x.Data == null).Count<Item>();
-    int num2 = count;
-    return num1 >= num2;
+    return this.mItems.Where<Item>(x => x.Data == null).Count<Item>() >= count;
   }
 
   /// <summary>
@@ -167,13 +164,13 @@ public class PanelInventory : Panel
   /// </summary>
   public void RemoveItem(ItemType type)
   {
-    Item _item = this.mItems.Find((Predicate<Item>) (i =>
+    Item _item = this.mItems.Find(i =>
     {
       if (i.Data != null)
         return i.Data.Type == type;
       return false;
-    }));
-    if ((UnityEngine.Object) _item != (UnityEngine.Object) null)
+    });
+    if (_item != null)
     {
       if (_item.Count > 1)
         _item.AddCount(-1);
@@ -189,7 +186,7 @@ public class PanelInventory : Panel
   {
     for (int index = 0; index < this.mItems.Count; ++index)
     {
-      if ((UnityEngine.Object) this.mItems[index] == (UnityEngine.Object) item)
+      if (this.mItems[index] == item)
         return index;
     }
     return -1;
@@ -200,13 +197,13 @@ public class PanelInventory : Panel
   /// </summary>
   public void LockUseAllItemsOfType(ItemType type)
   {
-    foreach (Item _item in this.mItems.FindAll((Predicate<Item>) (x => x.Data != null && x.Data.Type == type)))
+    foreach (Item _item in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
       _item.IsCooldown = true;
   }
 
   public void UnlockUseAllItemsOfType(ItemType type)
   {
-    foreach (Item _item in this.mItems.FindAll((Predicate<Item>) (x => x.Data != null && x.Data.Type == type)))
+    foreach (Item _item in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
       _item.IsCooldown = false;
   }
 
