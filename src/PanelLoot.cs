@@ -50,13 +50,13 @@ public class PanelLoot : Panel
 
   public void AddItem(ItemType item)
   {
-    Item _item = this.mItems.Find((System.Predicate<Item>) (i =>
+    Item _item = this.mItems.Find(i =>
     {
       if (i.Data != null && i.Data.Type == item)
         return i.Count < 10;
       return false;
-    }));
-    if ((Object) _item != (Object) null && _item.Data.Stackable)
+    });
+    if (_item != null && _item.Data.Stackable)
     {
       _item.AddCount(1);
     }
@@ -78,16 +78,16 @@ public class PanelLoot : Panel
   /// </summary>
   public void GetAll()
   {
-    foreach (Item mItem in this.mItems)
+    foreach (Item slot in this.mItems)
     {
-      if (!(null == mItem.Data))
+      if (!(null == slot.Data))
       {
-        if (!ManagerUI.GetPanel<PanelInventory>().CanAddItem(mItem.Data.Type, mItem.Count))
+        if (!ManagerUI.GetPanel<PanelInventory>().CanAddItem(slot.Data.Type, slot.Count))
           Debug.LogError("Inventory full");
         else
         {
-          ManagerUI.GetPanel<PanelInventory>().AddItem(mItem.Data.Type, mItem.Count);
-          mItem.SetEmpty();
+          ManagerUI.GetPanel<PanelInventory>().AddItem(slot.Data.Type, slot.Count);
+          slot.SetEmpty();
         }
       }
     }

@@ -58,7 +58,7 @@ public class PanelMissionInfo : Panel
         return Language.GetString(TranslateState.IceMap);
       default:
         // Maps other than the three listed give a null location.
-        return (string) null;
+        return null;
     }
   }
 
@@ -83,7 +83,7 @@ public class PanelMissionInfo : Panel
     // Fight data and the world state are stored before the fade starts the scene load.
     Fight.Set(this.mMission.Waves, this.mMission.ID);
     WorldPlayerPrefs.SaveWorld();
-    FadeInOutScreen.Instance.TweenToBlack((UnityAction) (() => SceneManager.LoadScene(name)));
+    FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene(name));
     Audio.ChangeMusicFadeOut(SoundType.fightmusic);
   }
 
@@ -93,13 +93,13 @@ public class PanelMissionInfo : Panel
   /// </summary>
   public void AddItem(ItemType item, int chance)
   {
-    Item _item = this.mItems.Find((System.Predicate<Item>) (i =>
+    Item _item = this.mItems.Find(i =>
     {
       if (i.Data != null)
         return i.Data.Type == item;
       return false;
-    }));
-    if (!((Object) _item == (Object) null))
+    });
+    if (!(_item == null))
       return;
     for (int index = 0; index < this.mItems.Count; ++index)
     {
@@ -124,13 +124,13 @@ public class PanelMissionInfo : Panel
     foreach (EnemyType enemy in this.mMission.GetEnemies())
     {
       foreach (ItemDrop itemDrop in Content.DropData.GetItems(enemy))
-        this.AddItem(itemDrop.ItemType, (int) itemDrop.DropChance);
+        this.AddItem(itemDrop.ItemType, itemDrop.DropChance);
     }
   }
 
   private void ClearDropList()
   {
     for (int index = 0; index < this.mItems.Count; ++index)
-      this.mItems[index].Set((ItemData) null, new int?());
+      this.mItems[index].Set(null, new int?());
   }
 }
