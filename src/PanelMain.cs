@@ -21,16 +21,16 @@ public class PanelMain : Panel
     GameEventManager.Dispatch(GameEventManager.Event.RequestSaveData);
     if (Team.Instance.ActiveHero != HeroType.None)
     {
-      FadeInOutScreen.Instance.TweenToBlack((UnityAction) (() => SceneManager.LoadScene("World")));
+      FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("World"));
       Audio.ChangeMusicFadeOut(SoundType.world_sea);
     }
     else
     {
-      ManagerUI.GetPanel<PanelQuestion>().Set(Language.GetString(TranslateState.CharacterNeed), (PanelQuestion.EventYes) (() =>
+      ManagerUI.GetPanel<PanelQuestion>().Set(Language.GetString(TranslateState.CharacterNeed), () =>
       {
         ManagerUI.GetPanel<PanelQuestion>().Hide();
         ManagerUI.GetPanel<PanelCharacterBuy>().Show();
-      }), (PanelQuestion.EventNo) null, (RectTransform) null);
+      }, null, null);
       ManagerUI.GetPanel<PanelQuestion>().Show();
     }
   }

@@ -12,7 +12,7 @@ public class PanelMissionFailed : Panel
 
   public void onOk()
   {
-    FadeInOutScreen.Instance.TweenToBlack((UnityAction) (() => SceneManager.LoadScene("World")));
+    FadeInOutScreen.Instance.TweenToBlack(() => SceneManager.LoadScene("World"));
     Audio.ChangeMusicFadeOut(SoundType.world_sea);
   }
 

@@ -31,7 +31,7 @@ public class PanelOptions : Panel
   public void onChangeGoogle()
   {
     Player.Instance.GoogleServicesEnabled = this._google.isOn;
-    Debug.Log((object) ("Google services: " + (object) Player.Instance.GoogleServicesEnabled));
+    Debug.Log("Google services: " + Player.Instance.GoogleServicesEnabled);
     SocialManager.Instance.SignIn();
   }
 
@@ -42,7 +42,7 @@ public class PanelOptions : Panel
   {
     Player.Instance.AudioEnabled = this._audio.isOn;
     Audio.SetEnabled(Player.Instance.AudioEnabled);
-    Debug.Log((object) ("Audio enabled: " + (object) Player.Instance.AudioEnabled));
+    Debug.Log("Audio enabled: " + Player.Instance.AudioEnabled);
   }
 
   /// <summary>
