@@ -68,13 +68,13 @@ public class PanelRecipePreview : Panel
         mBuy.interactable = Player.Instance.Gold >= item.PriceGold && Player.Instance.Diamonds >= item.PriceDiamonds;
         // Alchemy is checked first, so an item with both requirements is shown and gated by
         // alchemy alone.
-        if (item.ReqAlchemy != default(int))
+        if (item.ReqAlchemy != 0)
         {
             mSkill.text = Language.GetString(TranslateState.Alchemy) + ": " + item.ReqAlchemy + "%";
             mSkill.color = Player.Instance.Alchemy < item.ReqAlchemy ? Color.red : Color.white;
             mBuy.interactable = Player.Instance.Gold >= item.PriceGold && Player.Instance.Diamonds >= item.PriceDiamonds && Player.Instance.Alchemy >= item.ReqAlchemy;
         }
-        else if (item.ReqCrafting != default(int))
+        else if (item.ReqCrafting != 0)
         {
             mSkill.text = Language.GetString(TranslateState.Crafting) + ": " + item.ReqCrafting + "%";
             mSkill.color = Player.Instance.Crafting < item.ReqCrafting ? Color.red : Color.white;
@@ -85,7 +85,7 @@ public class PanelRecipePreview : Panel
             mRequireRect.gameObject.SetActive(false);
         }
 
-        SetDiamondsActive(item.PriceDiamonds > default(int));
+        SetDiamondsActive(item.PriceDiamonds > 0);
 
         // The tutorial forces this book to be buyable even when the player cannot afford it.
         if (Tutorial.Instance.IsActive && item.Type == ItemType.SmallHealthPotionBook)

@@ -64,7 +64,7 @@ public class PanelWarehouse : Panel
         base.Awake();
         // Fills the slot list once from the Items children, so it follows their order in the
         // hierarchy.
-        if (mItems.Count == default(int))
+        if (mItems.Count == 0)
         {
             for (int i = 0; i < transform.Find("Items").childCount; i++)
             {
