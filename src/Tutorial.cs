@@ -350,8 +350,8 @@ public class Tutorial : QueueCoroutine
         CanDeselectItemPreview = true;
         // Looping tweens animate a drag gesture. They loop forever (-1) and must be killed below
         // or they keep moving the shared arrow.
-        Tweener tw = _panelTutorial.Arrow2D.DOLocalMove(new Vector3(-320f, 46f), 3f).SetLoops(-1);
-        Tweener tw2 = _panelTutorial.Arrow2D.DORotateQuaternion(Quaternion.Euler(0f, 0f, 270f), 3f).SetLoops(-1);
+        Tweener arrowMove = _panelTutorial.Arrow2D.DOLocalMove(new Vector3(-320f, 46f), 3f).SetLoops(-1);
+        Tweener arrowTurn = _panelTutorial.Arrow2D.DORotateQuaternion(Quaternion.Euler(0f, 0f, 270f), 3f).SetLoops(-1);
         _panelTutorial.SetPosition(new Vector2(296f, -175f));
         _panelTutorial.SetContentWindowActive(true);
         _panelTutorial.SetText(Language.GetString(TranslateState.T11));
@@ -360,8 +360,8 @@ public class Tutorial : QueueCoroutine
         while (panelBuyContent.childCount == 0)
             yield return new WaitForEndOfFrame();
         CanDragItems = false;
-        tw.Kill();
-        tw2.Kill();
+        arrowMove.Kill();
+        arrowTurn.Kill();
         _panelTutorial.SetArrow2D(new Vector3(-262f, -188f), true, 90f);
         _panelTutorial.SetContentWindowActive(false);
         PanelQuestion pq = ManagerUI.GetPanel<PanelQuestion>();
@@ -471,7 +471,7 @@ public class Tutorial : QueueCoroutine
         _panelTutorial.SetArrow2D(new Vector3(162f, 105f));
         CanDragItems = true;
         CanDeselectItemPreview = true;
-        Tweener tw = _panelTutorial.Arrow2D.DOLocalMove(new Vector3(-55f, -86f), 3f).SetLoops(-1);
+        Tweener arrowMove = _panelTutorial.Arrow2D.DOLocalMove(new Vector3(-55f, -86f), 3f).SetLoops(-1);
         ManagerUI.GetPanel<PanelAlchemy>().transform.Find("Recipe").GetComponent<Button>().interactable = true;
         // The recipe slot's Data turning non-null signals that the recipe was dragged into it.
         Item recipeItem = ManagerUI.GetPanel<PanelAlchemy>().transform.Find("Recipe").GetComponent<Item>();
@@ -479,7 +479,7 @@ public class Tutorial : QueueCoroutine
             yield return new WaitForEndOfFrame();
         CanDragItems = false;
         _panelTutorial.SetArrow2D(Vector3.zero);
-        tw.Kill();
+        arrowMove.Kill();
         _panelTutorial.SetButtonOkActive(true);
         _panelTutorial.SetText(Language.GetString(TranslateState.T17));
         yield return new WaitUntil(_panelTutorial.ClickOk);
@@ -770,8 +770,8 @@ public class Tutorial : QueueCoroutine
             yield return new WaitForEndOfFrame();
         SetAllSceneButtonsActive(false);
         // Item buttons in the hunting settings are enabled so the player can inspect them.
-        foreach(Item i in phs.mItems)
-            i.GetComponent<Button>().interactable = true;
+        foreach(Item item in phs.mItems)
+            item.GetComponent<Button>().interactable = true;
         CanDeselectItemPreview = true;
         _panelTutorial.SetArrow2D(new Vector3(-290f, -44f), true, 90f);
         _panelTutorial.SetText(Language.GetString(TranslateState.T30));
@@ -926,8 +926,8 @@ public class Tutorial : QueueCoroutine
 
     void SetAllSceneToggleActive(bool state)
     {
-        foreach (Toggle b in FindObjectsOfType<Toggle>())
-            b.interactable = state;
+        foreach (Toggle toggle in FindObjectsOfType<Toggle>())
+            toggle.interactable = state;
     }
 
     /// <summary>
