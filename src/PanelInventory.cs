@@ -31,9 +31,9 @@ public class PanelInventory : Panel
     {
       for (int index = 0; index < this.mItemHandler.childCount; ++index)
       {
-        Item _item = this.mItemHandler.GetChild(index).GetComponent<Item>();
-        this.mItems.Add(_item);
-        _item.Slot = SlotType.None;
+        Item slot = this.mItemHandler.GetChild(index).GetComponent<Item>();
+        this.mItems.Add(slot);
+        slot.Slot = SlotType.None;
       }
     }
     this.SetPosition(new Vector2(0.0f, -30f));
@@ -94,15 +94,15 @@ public class PanelInventory : Panel
   {
     for (int index = 0; index < count; ++index)
     {
-      Item _item = this.mItems.Find(i =>
+      Item slot = this.mItems.Find(i =>
       {
         if (i.Data != null && i.Data.Type == item)
           return i.Count < 20;
         return false;
       });
-      if (_item != null && _item.Data.Stackable)
+      if (slot != null && slot.Data.Stackable)
       {
-        _item.AddCount(1);
+        slot.AddCount(1);
       }
       else
       {
@@ -164,18 +164,18 @@ public class PanelInventory : Panel
   /// </summary>
   public void RemoveItem(ItemType type)
   {
-    Item _item = this.mItems.Find(i =>
+    Item slot = this.mItems.Find(i =>
     {
       if (i.Data != null)
         return i.Data.Type == type;
       return false;
     });
-    if (_item != null)
+    if (slot != null)
     {
-      if (_item.Count > 1)
-        _item.AddCount(-1);
+      if (slot.Count > 1)
+        slot.AddCount(-1);
       else
-        _item.SetEmpty();
+        slot.SetEmpty();
     }
   }
 
@@ -197,14 +197,14 @@ public class PanelInventory : Panel
   /// </summary>
   public void LockUseAllItemsOfType(ItemType type)
   {
-    foreach (Item _item in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
-      _item.IsCooldown = true;
+    foreach (Item slot in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
+      slot.IsCooldown = true;
   }
 
   public void UnlockUseAllItemsOfType(ItemType type)
   {
-    foreach (Item _item in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
-      _item.IsCooldown = false;
+    foreach (Item slot in this.mItems.FindAll(x => x.Data != null && x.Data.Type == type))
+      slot.IsCooldown = false;
   }
 
   public void onEnd()

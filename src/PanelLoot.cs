@@ -18,9 +18,9 @@ public class PanelLoot : Panel
       return;
     for (int index = 0; index < this.mItemHandler.childCount; ++index)
     {
-      Item _item = this.mItemHandler.GetChild(index).GetComponent<Item>();
-      this.mItems.Add(_item);
-      _item.Slot = SlotType.None;
+      Item slot = this.mItemHandler.GetChild(index).GetComponent<Item>();
+      this.mItems.Add(slot);
+      slot.Slot = SlotType.None;
     }
   }
 
@@ -50,15 +50,15 @@ public class PanelLoot : Panel
 
   public void AddItem(ItemType item)
   {
-    Item _item = this.mItems.Find(i =>
+    Item slot = this.mItems.Find(i =>
     {
       if (i.Data != null && i.Data.Type == item)
         return i.Count < 10;
       return false;
     });
-    if (_item != null && _item.Data.Stackable)
+    if (slot != null && slot.Data.Stackable)
     {
-      _item.AddCount(1);
+      slot.AddCount(1);
     }
     else
     {

@@ -28,9 +28,9 @@ public class PanelMissionInfo : Panel
       return;
     for (int index = 0; index < this.transform.Find("Items").childCount; ++index)
     {
-      Item _item = this.transform.Find("Items").GetChild(index).GetComponent<Item>();
-      this.mItems.Add(_item);
-      _item.Slot = SlotType.None;
+      Item slot = this.transform.Find("Items").GetChild(index).GetComponent<Item>();
+      this.mItems.Add(slot);
+      slot.Slot = SlotType.None;
     }
   }
 
@@ -93,13 +93,13 @@ public class PanelMissionInfo : Panel
   /// </summary>
   public void AddItem(ItemType item, int chance)
   {
-    Item _item = this.mItems.Find(i =>
+    Item slot = this.mItems.Find(i =>
     {
       if (i.Data != null)
         return i.Data.Type == item;
       return false;
     });
-    if (!(_item == null))
+    if (!(slot == null))
       return;
     for (int index = 0; index < this.mItems.Count; ++index)
     {
