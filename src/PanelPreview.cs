@@ -375,7 +375,7 @@ public class PanelPreview : Panel
 	{
 		if (Tutorial.Instance.CanDeselectItemPreview)
 		{
-			GameObject gameObject = EventSystem.current.currentSelectedGameObject;
+			GameObject selected = EventSystem.current.currentSelectedGameObject;
 			if (GameInput.InputUp())
 			{
 				List<RaycastResult> hits = GameInput.GetUIRaycastResult();
