@@ -96,17 +96,17 @@ public class PanelEndMission : Panel
     /// </summary>
     void Update()
     {
-        bool isEnabled = false;
+        bool isGainingExperience = false;
 
         for (int i = 0; i < Fight.instance.mHero.Count; i++){
             _sliderExp[i].value = Fight.instance.mHero[i].mHero.ExperienceNormalized;
 
             if (Fight.instance.mHero[i].IsExperienceCoroutineActive){
-                isEnabled = true;
+                isGainingExperience = true;
             }
         }
 
-        SetButtonOkActive(!isEnabled);
+        SetButtonOkActive(!isGainingExperience);
     }
 
     public void onOk()
